@@ -1,0 +1,107 @@
+namespace DevExpress.XtraEditors.Tutorial.EditorsImageEdit {
+	public partial class Form1 {
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+			pnlHint = new DevExpress.Utils.Frames.NotePanel();
+			panel1 = new System.Windows.Forms.Panel();
+			lbEvent = new System.Windows.Forms.Label();
+			imageEdit1 = new DevExpress.XtraEditors.ImageEdit();
+			simpleButton1 = new DevExpress.XtraEditors.SimpleButton();
+			label1 = new System.Windows.Forms.Label();
+			splitter1 = new System.Windows.Forms.Splitter();
+			propertyGrid1 = new System.Windows.Forms.PropertyGrid();
+			defaultLookAndFeel1 = new DevExpress.LookAndFeel.DefaultLookAndFeel();
+			panel1.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(imageEdit1.Properties)).BeginInit();
+			SuspendLayout();
+			// 
+			// pnlHint
+			// 
+			pnlHint.Dock = System.Windows.Forms.DockStyle.Top;
+			pnlHint.Name = "pnlHint";
+			pnlHint.Size = new System.Drawing.Size(464, 28);
+			pnlHint.TabIndex = 2;
+			// 
+			// panel1
+			// 
+			panel1.Controls.AddRange(new System.Windows.Forms.Control[] {lbEvent, imageEdit1, simpleButton1, label1});
+			panel1.Dock = System.Windows.Forms.DockStyle.Left;
+			panel1.Location = new System.Drawing.Point(0, 28);
+			panel1.Name = "panel1";
+			panel1.Size = new System.Drawing.Size(184, 278);
+			panel1.TabIndex = 3;
+			// 
+			// lbEvent
+			// 
+			lbEvent.Location = new System.Drawing.Point(8, 152);
+			lbEvent.Name = "lbEvent";
+			lbEvent.Size = new System.Drawing.Size(168, 88);
+			lbEvent.TabIndex = 3;
+			// 
+			// imageEdit1
+			// 
+			imageEdit1.Location = new System.Drawing.Point(10, 120);
+			imageEdit1.Name = "imageEdit1";
+			imageEdit1.Size = new System.Drawing.Size(150, 20);
+			imageEdit1.TabIndex = 2;
+			// 
+			// simpleButton1
+			// 
+			simpleButton1.Location = new System.Drawing.Point(10, 82);
+			simpleButton1.Name = "simpleButton1";
+			simpleButton1.Size = new System.Drawing.Size(150, 24);
+			simpleButton1.TabIndex = 1;
+			simpleButton1.Text = "Create at Run Time";
+			simpleButton1.Click += new System.EventHandler(simpleButton1_Click);
+			// 
+			// label1
+			// 
+			label1.Location = new System.Drawing.Point(8, 8);
+			label1.Name = "label1";
+			label1.Size = new System.Drawing.Size(168, 32);
+			label1.TabIndex = 0;
+			label1.Text = "The button creates an image editor below at run time.";
+			// 
+			// splitter1
+			// 
+			splitter1.Location = new System.Drawing.Point(184, 28);
+			splitter1.Name = "splitter1";
+			splitter1.Size = new System.Drawing.Size(4, 278);
+			splitter1.TabIndex = 4;
+			splitter1.TabStop = false;
+			// 
+			// propertyGrid1
+			// 
+			propertyGrid1.CommandsVisibleIfAvailable = true;
+			propertyGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
+			propertyGrid1.HelpVisible = false;
+			propertyGrid1.LargeButtons = false;
+			propertyGrid1.LineColor = System.Drawing.SystemColors.ScrollBar;
+			propertyGrid1.Location = new System.Drawing.Point(188, 28);
+			propertyGrid1.Name = "propertyGrid1";
+			propertyGrid1.Size = new System.Drawing.Size(276, 278);
+			propertyGrid1.TabIndex = 5;
+			propertyGrid1.Text = "propertyGrid1";
+			propertyGrid1.ViewBackColor = System.Drawing.SystemColors.Window;
+			propertyGrid1.ViewForeColor = System.Drawing.SystemColors.WindowText;
+			// 
+			// Form1
+			// 
+			AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			ClientSize = new System.Drawing.Size(464, 306);
+			Controls.AddRange(new System.Windows.Forms.Control[] {propertyGrid1, splitter1, panel1, pnlHint});
+			Name = "Form1";
+			Text = "Image Edit (C# code)";
+			Load += new System.EventHandler(Form1_Load);
+			panel1.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(imageEdit1.Properties)).EndInit();
+			ResumeLayout(false);
+
+		}
+		#endregion
+	}
+}
