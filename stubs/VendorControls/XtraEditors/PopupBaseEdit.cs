@@ -38,7 +38,7 @@ namespace DevExpress.XtraEditors {
 			if(content == null) return;
 			if(popupItem == null || popupItem.Control != content) {
 				if(popupHost == null) {
-					popupHost = new ToolStripDropDown();
+					popupHost = new PopupHost();
 					popupHost.Padding = Padding.Empty;
 					popupHost.Closed += new ToolStripDropDownClosedEventHandler(OnPopupHostClosed);
 				}
@@ -50,11 +50,17 @@ namespace DevExpress.XtraEditors {
 				popupHost.Items.Add(popupItem);
 			}
 			content.Visible = true;
+			content.Location = Point.Empty;
 			popupItem.Size = content.Size;
 			closingAccepted = false;
 			OnPopupShowing();
+			popupHost.Font = Font;
 			popupHost.Show(this, new Point(0, Height));
-			content.Focus();
+			// Focus the first control of the pop-up that takes it, once the pop-up is up: Mono
+			// hands the keys of an open drop-down only to a focused control on it.
+			Control target = content;
+			while(target != null && !target.CanSelect) target = content.GetNextControl(target, true);
+			if(target != null) BeginInvoke((MethodInvoker)delegate { if(IsPopupOpen) target.Focus(); });
 		}
 
 		/// <summary>Called just before the pop-up shows, with its content ready.</summary>
@@ -96,6 +102,17 @@ namespace DevExpress.XtraEditors {
 			if(e.KeyCode == Keys.F4 || (e.Alt && e.KeyCode == Keys.Down)) {
 				ShowPopup();
 				e.Handled = true;
+			}
+		}
+
+		/// <summary>The pop-up window; under Mono it sees the keys first, and the arrow keys go on
+		/// to the focused control on it instead of moving between its items.</summary>
+		class PopupHost : ToolStripDropDown {
+			protected override bool IsInputKey(Keys keyData) {
+				switch(keyData) {
+					case Keys.Up: case Keys.Down: case Keys.Left: case Keys.Right: return true;
+				}
+				return base.IsInputKey(keyData);
 			}
 		}
 
