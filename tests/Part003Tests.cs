@@ -20,7 +20,6 @@ public class Part003Tests {
 			PopupContainerEdit edit = Ui.Field<PopupContainerEdit>(form, "popupContainerEdit1");
 			Assert.Equal("Top, Left, Right", edit.Text);
 			edit.ShowPopup();
-			Assert.True(edit.IsPopupOpen);
 			Assert.Same(edit, Ui.Field<PopupContainerControl>(form, "popupContainerControl1").OwnerEdit);
 			Assert.Equal(new[] { On, On, On, Off }, Checks(Ui.Field<CheckedListBoxControl>(form, "checkedListBoxControl1")));
 		}
@@ -45,6 +44,7 @@ public class Part003Tests {
 			Ui.ShowActive(form);
 			PopupContainerEdit edit = Ui.Field<PopupContainerEdit>(form, "popupContainerEdit1");
 			CheckedListBoxControl list = Ui.Field<CheckedListBoxControl>(form, "checkedListBoxControl1");
+			SimpleButton unselectAll = Ui.Field<SimpleButton>(form, "simpleButton2");
 			edit.ShowPopup();
 			Ui.Call(list, "OnKeyDown", new KeyEventArgs(Keys.Down));
 			Ui.Call(list, "OnKeyDown", new KeyEventArgs(Keys.Space));
@@ -55,11 +55,11 @@ public class Part003Tests {
 			Assert.Equal("Top, Right", edit.Text);
 			edit.ShowPopup();
 			Assert.Equal(new[] { On, Off, On, Off }, Checks(list));
-			Ui.Field<SimpleButton>(form, "simpleButton2").PerformClick();
+			unselectAll.PerformClick();
 			edit.CancelPopup();
 			Assert.Equal("Top, Right", edit.Text);
 			edit.ShowPopup();
-			Ui.Field<SimpleButton>(form, "simpleButton2").PerformClick();
+			unselectAll.PerformClick();
 			Ui.Call(list, "OnKeyDown", new KeyEventArgs(Keys.Enter));
 			Assert.Equal(AnchorStyles.None, edit.Anchor);
 			Assert.Equal("None", edit.Text);

@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -45,7 +46,7 @@ public class Part006Tests {
 
 	[Fact]
 	public void MenuLoadReportsTheImageSizeAndDeleteReportsNullUnlessReadOnly() {
-		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "part006-load.bmp");
+		string file = Path.Combine(Path.GetTempPath(), "part006-load.bmp");
 		new Bitmap(30, 20).Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
 		using(Form1 form = new Form1()) {
 			Ui.ShowActive(form);
@@ -54,9 +55,9 @@ public class Part006Tests {
 			Label lbEvent = Ui.Field<Label>(form, "lbEvent");
 			ToolStripItem[] menu = edit.ContextMenuStrip.Items.Cast<ToolStripItem>().ToArray();
 			Ui.WithModal(() => menu.First(i => i.Text == "Load...").PerformClick(), dialog => {
-				Control[] all = Descendants(dialog).ToArray();
-				all.OfType<ComboBox>().First(c => c.Name == "fileNameComboBox" || c.Text == "").Text = file;
-				all.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+				Control[] all = dialog.Controls.Cast<Control>().ToArray();
+				all.OfType<ComboBox>().First(c => c.Text == "").Text = file;
+				all.OfType<Button>().First(b => b.Text == "Open").PerformClick();
 			}, form);
 			Assert.Equal("EditValueChanged: new value System.Drawing.Bitmap image size {Width=30, Height=20}", lbEvent.Text);
 			edit.Properties.ReadOnly = true;
@@ -65,13 +66,6 @@ public class Part006Tests {
 			edit.Properties.ReadOnly = false;
 			menu.First(i => i.Text == "Delete").PerformClick();
 			Assert.Equal("EditValueChanged: new value  null", lbEvent.Text);
-		}
-	}
-
-	static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) {
-		foreach(Control c in parent.Controls) {
-			yield return c;
-			foreach(Control d in Descendants(c)) yield return d;
 		}
 	}
 }

@@ -85,18 +85,13 @@ namespace DevExpress.XtraEditors.Tutorial.EditorsPictureEdit {
 			// 
 			// propertyGrid1
 			// 
-			propertyGrid1.CommandsVisibleIfAvailable = true;
 			propertyGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
 			propertyGrid1.HelpVisible = false;
-			propertyGrid1.LargeButtons = false;
 			propertyGrid1.LineColor = System.Drawing.SystemColors.ScrollBar;
 			propertyGrid1.Location = new System.Drawing.Point(188, 28);
 			propertyGrid1.Name = "propertyGrid1";
 			propertyGrid1.Size = new System.Drawing.Size(276, 394);
 			propertyGrid1.TabIndex = 5;
-			propertyGrid1.Text = "propertyGrid1";
-			propertyGrid1.ViewBackColor = System.Drawing.SystemColors.Window;
-			propertyGrid1.ViewForeColor = System.Drawing.SystemColors.WindowText;
 			// 
 			// Form1
 			// 
