@@ -2,6 +2,8 @@
 // object that the code and the property grid change, each change reaching the editor at once.
 using System;
 using System.ComponentModel;
+using System.Drawing;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository {
@@ -16,6 +18,10 @@ namespace DevExpress.XtraEditors.Repository {
 		public BaseEdit OwnerEdit { get { return ownerEdit; } }
 
 		internal void SetOwnerEdit(BaseEdit edit) { ownerEdit = edit; }
+
+		/// <summary>The name a grid layout refers to this item by.</summary>
+		[DefaultValue("")]
+		public string Name { get; set; } = "";
 
 		[Browsable(false)]
 		public bool IsLoading { get { return initCount > 0; } }
@@ -41,6 +47,25 @@ namespace DevExpress.XtraEditors.Repository {
 		protected internal virtual void OnPropertiesChanged() {
 			if(IsLoading) return;
 			if(ownerEdit != null) ownerEdit.OnPropertiesChanged();
+		}
+
+		/// <summary>The text the editor shows for a value, e.g. in a grid cell; format may be null.</summary>
+		public virtual string GetDisplayText(FormatInfo format, object value) {
+			if(format != null) return format.GetDisplayText(value);
+			return value == null || value is DBNull ? "" : value.ToString();
+		}
+
+		/// <summary>The image the editor shows beside a value's text, or null.</summary>
+		public virtual Image GetDisplayImage(object value) { return null; }
+
+		/// <summary>Paints a value as the editor shows it where it is not open: its image, then its text.</summary>
+		public virtual void DrawValue(Graphics graphics, Rectangle bounds, object value, string text, ViewStyleEx style) {
+			Image image = GetDisplayImage(value);
+			if(image != null) {
+				graphics.DrawImage(image, bounds.X + 1, bounds.Y + (bounds.Height - image.Height) / 2, image.Width, image.Height);
+				bounds = new Rectangle(bounds.X + image.Width + 3, bounds.Y, bounds.Width - image.Width - 3, bounds.Height);
+			}
+			style.DrawString(graphics, text, bounds);
 		}
 
 		public override string ToString() { return GetType().Name; }

@@ -1,0 +1,92 @@
+// Stand-in for the vendor control library's base of the grid views: the view that a grid
+// control shows, painted in a paint style and saved to and restored from a layout stream.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraGrid.Views.Base {
+	public abstract class BaseView : Component, ISupportInitialize {
+		GridControl gridControl;
+		int lockUpdate;
+		string paintStyleName = "Default";
+		int topPosition, leftPosition;
+
+		[Browsable(false)]
+		public GridControl GridControl { get { return gridControl; } }
+
+		/// <summary>"Default" follows the look-and-feel style; a LookAndFeelStyle name fixes it.</summary>
+		[DefaultValue("Default")]
+		public string PaintStyleName {
+			get { return paintStyleName; }
+			set {
+				paintStyleName = value ?? "Default";
+				LayoutChanged();
+			}
+		}
+
+		internal LookAndFeelStyle PaintStyle {
+			get {
+				LookAndFeelStyle style;
+				return Enum.TryParse(paintStyleName, out style) ? style : UserLookAndFeel.Default.Style;
+			}
+		}
+
+		public virtual void BeginUpdate() { lockUpdate++; }
+
+		public virtual void EndUpdate() {
+			if(lockUpdate > 0 && --lockUpdate == 0) LayoutChanged();
+		}
+
+		void ISupportInitialize.BeginInit() { BeginUpdate(); }
+		void ISupportInitialize.EndInit() { EndUpdate(); }
+
+		internal bool IsLocked { get { return lockUpdate > 0; } }
+
+		/// <summary>Has the grid lay the view out and repaint it, unless an update is open.</summary>
+		internal void LayoutChanged() {
+			if(lockUpdate == 0 && gridControl != null) gridControl.LayoutView();
+		}
+
+		internal virtual void Attach(GridControl grid) {
+			gridControl = grid;
+			OnDataSourceChanged();
+		}
+
+		internal virtual void Detach() { gridControl = null; }
+
+		/// <summary>Called when the grid's data source changes or is forced to bind.</summary>
+		internal abstract void OnDataSourceChanged();
+
+		internal ViewStyleEx GetStyle(string name) {
+			return (gridControl != null ? gridControl.Styles[name] : null) ?? new ViewStyleEx(name, "");
+		}
+
+		// Scrolling: positions and ranges the grid's scroll bars show, set by CalcViewInfo.
+		internal int TopPosition { get { return topPosition; } set { topPosition = Math.Max(0, value); } }
+		internal int LeftPosition { get { return leftPosition; } set { leftPosition = Math.Max(0, value); } }
+		internal int VScrollRange, VScrollPage, HScrollRange, HScrollPage;
+		/// <summary>How far one notch of the mouse wheel moves TopPosition.</summary>
+		internal abstract int WheelStep { get; }
+
+		/// <summary>Lays the view's elements out in the bounds and sets the scroll ranges.</summary>
+		internal abstract void CalcViewInfo(Rectangle bounds);
+
+		internal abstract void Draw(Graphics graphics);
+
+		internal virtual void OnMouseDown(MouseEventArgs e) { }
+		internal virtual void OnMouseMove(MouseEventArgs e) { }
+		internal virtual void OnMouseUp(MouseEventArgs e) { }
+
+		public abstract void SaveLayoutToStream(Stream stream);
+		public abstract void RestoreLayoutFromStream(Stream stream);
+
+		protected override void Dispose(bool disposing) {
+			if(disposing && gridControl != null && gridControl.MainView == this) gridControl.MainView = null;
+			base.Dispose(disposing);
+		}
+	}
+}
