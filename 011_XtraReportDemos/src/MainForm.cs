@@ -104,7 +104,7 @@ namespace XtraReportDemos {
 			Text = "XtraReport " + assemblyName;
 			// LoadImage builds resource names from this, so it must be set before the strips below
 			// are loaded. For assembly "A", Menu.bmp is read as "A.BaseForms.Menu.bmp".
-			resource = assemblyName;
+			resource = Assembly.GetExecutingAssembly().GetName().Name;
 
 			imMain = new ImageList();
 			// AddStrip cuts the bitmap into images of the list's ImageSize. The strip's height
@@ -327,6 +327,7 @@ namespace XtraReportDemos {
 			// 
 			// sbMain
 			// 
+			this.sbMain.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.sbMain.Location = new System.Drawing.Point(0, 175);
 			this.sbMain.Name = "sbMain";
 			this.sbMain.Panels.AddRange(new System.Windows.Forms.StatusBarPanel[] {
@@ -449,6 +450,8 @@ namespace XtraReportDemos {
 			this.tbReport.Size = new System.Drawing.Size(394, 128);
 			this.tbReport.TabIndex = 0;
 			this.tbReport.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.tbReport_ButtonClick);
+			this.tbReport.MouseMove += new System.Windows.Forms.MouseEventHandler(this.tbReport_MouseMove);
+			this.tbReport.MouseLeave += new System.EventHandler(this.tbReport_MouseLeave);
 			// 
 			// tbBtnEdit
 			// 
@@ -562,23 +565,23 @@ namespace XtraReportDemos {
 
 		private void miMyDevExpress_Click(object sender, System.EventArgs e) {
 			SetStatusText("");
-			Process.Start("http://www.mydevexpress.com");
+			NativeMethods.StartProcess("http://www.mydevexpress.com");
 		}
 		private void miProducts_Click(object sender, System.EventArgs e) {
 			SetStatusText("");
-			Process.Start("http://www.devexpress.com/products");
+			NativeMethods.StartProcess("http://www.devexpress.com/products");
 		}
 		private void miDownloads_Click(object sender, System.EventArgs e) {
 			SetStatusText("");
-			Process.Start("http://www.devexpress.com/downloads");
+			NativeMethods.StartProcess("http://www.devexpress.com/downloads");
 		}
 		private void miForum_Click(object sender, System.EventArgs e) {
 			SetStatusText("");
-			Process.Start("http://forums.devexpress.com");
+			NativeMethods.StartProcess("http://forums.devexpress.com");
 		}
 		private void miDeveloperExpress_Click(object sender, System.EventArgs e) {
 			SetStatusText("");
-			Process.Start("http://www.devexpress.com");
+			NativeMethods.StartProcess("http://www.devexpress.com");
 		}
 		private void mi_Select(object sender, System.EventArgs e) {
 			// Status-bar hint for each menu item. Separators and unknown senders clear the text.

@@ -238,7 +238,7 @@ namespace XtraReportDemos {
 					body = body.Replace(" ", "%20");
 				}
 				string uri = @"mailto:" + Email + "?subject=" + subj + "&body=" + body;
-				Process.Start(uri);
+				DevExpress.XtraReports.Native.NativeMethods.StartProcess(uri);
 			}
 			finally {
 				Cursor.Current = Cursors.Default;
