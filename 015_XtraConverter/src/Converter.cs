@@ -114,6 +114,8 @@ namespace XtraConverter
 		
 			if(!LoadDTE()) return;
 
+			// Made full before the working directory moves, so a relative name still finds the file.
+			fileName = Path.GetFullPath(fileName);
 			string currentPath = Directory.GetCurrentDirectory();
 			try
 			{
