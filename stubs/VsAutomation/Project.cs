@@ -164,15 +164,13 @@ namespace VsAutomation {
 			return null;
 		}
 
-		/// <summary>Takes an assembly's name or the path of its file; the entry goes on a line of its own.</summary>
+		/// <summary>Takes an assembly's name; the entry goes on a line of its own.</summary>
 		public Reference Add(string bstrPath) {
-			string name = bstrPath.EndsWith(".dll", StringComparison.OrdinalIgnoreCase) ? Path.GetFileNameWithoutExtension(bstrPath) : bstrPath;
-			Reference found = Find(name);
+			Reference found = Find(bstrPath);
 			if(found != null) return found;
 			XmlElement element = project.Document.CreateElement("Reference");
-			element.SetAttribute("Name", name);
-			element.SetAttribute("AssemblyName", name);
-			if(name != bstrPath) element.SetAttribute("HintPath", bstrPath);
+			element.SetAttribute("Name", bstrPath);
+			element.SetAttribute("AssemblyName", bstrPath);
 			XmlNode references = project.Document.SelectSingleNode("//References"), last = references.SelectSingleNode("Reference[last()]");
 			if(last == null) references.AppendChild(element);
 			else {

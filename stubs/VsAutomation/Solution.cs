@@ -85,7 +85,7 @@ namespace VsAutomation {
 
 		public void Create(string Destination, string Name) {
 			Close(false);
-			fileName = Path.Combine(Path.GetFullPath(Destination), Path.HasExtension(Name) ? Name : Name + ".sln");
+			fileName = Path.Combine(Path.GetFullPath(Destination), Name);
 			changed = true;
 		}
 
