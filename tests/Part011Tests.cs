@@ -34,6 +34,7 @@ public class Part011Tests {
 		File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" >> \"$0.log\"\nexec sleep 30\n");
 		Process.Start("chmod", "+x " + dir + "/xdg-open").WaitForExit();
 		Environment.SetEnvironmentVariable("PATH", dir + ":" + Environment.GetEnvironmentVariable("PATH"));
+		AppDomain.CurrentDomain.DomainUnload += delegate { Directory.Delete(dir, true); };
 		if(Assembly.GetEntryAssembly() != null) return;
 		string host = Path.Combine(dir, "ReportHost.exe");
 		new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters { GenerateExecutable = true, OutputAssembly = host }, "class Host { static void Main() {} }");
