@@ -168,17 +168,18 @@ public class Part011Tests {
 				Assert.Equal("Tests", F<Label>(about, "lbDemoName").Text);
 				Assert.Equal("First line" + Environment.NewLine + "Second line", F<Label>(about, "lbAboutText").Text);
 			}, form);
-			string[] web = { "miMyDevExpress", "miProducts", "miDownloads", "miForum", "miDeveloperExpress" };
-			foreach(string item in web) F<MenuItem>(form, item).PerformClick();
+			// Help's items: rate, separator, the five web items, separator, about.
+			MenuItem[] help = F<MenuItem>(form, "miHelp").MenuItems.Cast<MenuItem>().ToArray();
+			foreach(MenuItem item in help.Skip(2).Take(5)) item.PerformClick();
 			string[] addresses = Opened().Skip(Opened().Length - 5).ToArray();
 			Assert.All(addresses, a => Assert.StartsWith("http://", a));
 			Assert.Equal(5, addresses.Distinct().Count());
 
 			ImageList icons = F<ImageList>(form, "imMain");
-			foreach(var item in new[] { Tuple.Create("miRate", 3), Tuple.Create("miProducts", 1), Tuple.Create("miDeveloperExpress", 0) }) {
+			foreach(var item in new[] { Tuple.Create(help[0], 3), Tuple.Create(help[3], 1), Tuple.Create(help[6], 0) }) {
 				using(Bitmap bitmap = new Bitmap(200, 22))
 				using(Graphics graphics = Graphics.FromImage(bitmap)) {
-					Ui.Call(form, "helpItem_DrawItem", F<MenuItem>(form, item.Item1), new DrawItemEventArgs(graphics, SystemFonts.MenuFont, new Rectangle(0, 0, 200, 22), 0, DrawItemState.None));
+					Ui.Call(form, "helpItem_DrawItem", item.Item1, new DrawItemEventArgs(graphics, SystemFonts.MenuFont, new Rectangle(0, 0, 200, 22), 0, DrawItemState.None));
 					Assert.Equal(((Bitmap)icons.Images[item.Item2]).GetPixel(8, 8), bitmap.GetPixel(8, 3 + 8));
 				}
 			}
