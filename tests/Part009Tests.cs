@@ -15,6 +15,21 @@ using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
 public class Part009Tests {
+	[System.Runtime.InteropServices.DllImport("__Internal")]
+	static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+	/// <summary>
+	/// The form finds Data\nwind.mdb from Application.StartupPath, which Mono takes from the process's
+	/// first argument: the test host's, in the SDK. While the form is made, the arguments name the
+	/// program's own exe (beside the tests), as when it is started from the README command.
+	/// </summary>
+	static frmMain NewForm() {
+		string[] args = Environment.GetCommandLineArgs();
+		mono_runtime_set_main_args(1, new[] { new Uri(typeof(frmMain).Assembly.CodeBase).LocalPath });
+		try { return new frmMain(); }
+		finally { mono_runtime_set_main_args(args.Length, args); }
+	}
+
 	static GridControl Grid(Form form) { return Ui.Field<GridControl>(form, "gridControl1"); }
 
 	/// <summary>The texts of the rows shown: group row texts, and the product name of data rows.</summary>
@@ -36,7 +51,7 @@ public class Part009Tests {
 
 	[Fact]
 	public void WindowShowsProductsGroupedBySupplierWithTheirSummaries() {
-		using(frmMain form = new frmMain()) {
+		using(frmMain form = NewForm()) {
 			Ui.ShowActive(form);
 			GridView view = Ui.Field<GridView>(form, "gridView1");
 			Assert.Same(view, Grid(form).MainView);
@@ -60,7 +75,7 @@ public class Part009Tests {
 
 	[Fact]
 	public void ViewCheckBoxSwitchesToCardsAndBackRebuildingColumnsEditorsAndSummaries() {
-		using(frmMain form = new frmMain()) {
+		using(frmMain form = NewForm()) {
 			Ui.ShowActive(form);
 			CheckBox check = Ui.Field<CheckBox>(form, "chbGridViewStyle");
 			int menus = form.MainMenuStrip.Items.Count;
@@ -87,7 +102,7 @@ public class Part009Tests {
 
 	[Fact]
 	public void SaveLayoutEnablesRestoreLayout() {
-		using(frmMain form = new frmMain()) {
+		using(frmMain form = NewForm()) {
 			form.Show();
 			Button restore = Ui.Field<Button>(form, "btnRestoreLayout");
 			Assert.False(restore.Enabled);
@@ -109,7 +124,7 @@ public class Part009Tests {
 
 	[Fact]
 	public void RestoreLayoutShowsACopyLaidOutAsSavedWithEditorsAndStylesWhenChecked() {
-		using(frmMain form = new frmMain()) {
+		using(frmMain form = NewForm()) {
 			Ui.ShowActive(form);
 			GridControl grid = Grid(form);
 			GridView view = (GridView)grid.MainView;
@@ -147,7 +162,7 @@ public class Part009Tests {
 
 	[Fact]
 	public void AppearanceMenuChangesTheGridLook() {
-		using(frmMain form = new frmMain()) {
+		using(frmMain form = NewForm()) {
 			Ui.ShowActive(form);
 			GridControl grid = Grid(form);
 			Func<Bitmap> shot = () => { Bitmap b = new Bitmap(grid.Width, grid.Height); grid.DrawToBitmap(b, new Rectangle(Point.Empty, grid.Size)); return b; };
@@ -173,7 +188,7 @@ public class Part009Tests {
 
 	[Fact]
 	public void GroupsNestExpandSortAndSummariseAsTheDataChanges() {
-		using(frmMain form = new frmMain()) {
+		using(frmMain form = NewForm()) {
 			form.Show();
 			GridView view = (GridView)Grid(form).MainView;
 			view.Columns["CategoryID"].GroupIndex = 1;
