@@ -11,16 +11,13 @@ namespace DevExpress.Utils {
 	public class FormatInfo {
 		string formatString = "";
 
-		[DefaultValue(FormatType.None)]
 		public FormatType FormatType { get; set; }
 
-		[DefaultValue("")]
 		public string FormatString {
 			get { return formatString; }
 			set { formatString = value ?? ""; }
 		}
 
-		/// <summary>The text for a value: "" for null, the format applied when there is one.</summary>
 		public string GetDisplayText(object value) {
 			if(value == null || value is DBNull) return "";
 			if(FormatType == FormatType.None || formatString.Length == 0) return value.ToString();

@@ -54,7 +54,6 @@ namespace DevExpress.Utils {
 		public HorzAlignment HAlignment { get; set; }
 		public VertAlignment VAlignment { get; set; }
 		public Image Image { get; set; }
-		/// <summary>The gradient's second colour; Empty fills with BackColor alone.</summary>
 		public Color BackColor2 { get; set; }
 		public LinearGradientMode GradientMode { get; set; }
 
@@ -100,7 +99,6 @@ namespace DevExpress.Utils {
 
 		public event EventHandler Changed;
 
-		/// <summary>Adds the style under the name, in place of the one held there.</summary>
 		public void AddReplace(string name, ViewStyleEx style) {
 			Dictionary[name] = style;
 			if(Changed != null) Changed(this, EventArgs.Empty);

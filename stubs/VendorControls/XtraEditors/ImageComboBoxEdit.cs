@@ -101,16 +101,13 @@ namespace DevExpress.XtraEditors.Repository {
 		readonly ImageComboBoxItemCollection items = new ImageComboBoxItemCollection();
 		ImageList smallImages;
 
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public ImageComboBoxItemCollection Items { get { return items; } }
 
-		[DefaultValue(null)]
 		public ImageList SmallImages {
 			get { return smallImages; }
 			set { smallImages = value; OnPropertiesChanged(); }
 		}
 
-		/// <summary>The item whose value equals the given one, or null.</summary>
 		public ImageComboBoxItem GetItem(object value) {
 			foreach(ImageComboBoxItem item in items)
 				if(Equals(item.Value, value)) return item;

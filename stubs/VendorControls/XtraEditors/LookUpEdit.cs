@@ -100,22 +100,18 @@ namespace DevExpress.XtraEditors.Repository {
 		object dataSource;
 		string displayMember = "", valueMember = "";
 
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public LookUpColumnInfoCollection Columns { get { return columns; } }
 
-		[DefaultValue(null), AttributeProvider(typeof(IListSource))]
 		public object DataSource {
 			get { return dataSource; }
 			set { dataSource = value; OnPropertiesChanged(); }
 		}
 
-		[DefaultValue("")]
 		public string DisplayMember {
 			get { return displayMember; }
 			set { displayMember = value ?? ""; OnPropertiesChanged(); }
 		}
 
-		[DefaultValue("")]
 		public string ValueMember {
 			get { return valueMember; }
 			set { valueMember = value ?? ""; OnPropertiesChanged(); }

@@ -14,7 +14,6 @@ namespace DevExpress.XtraEditors {
 			HideSelection = false;
 		}
 
-		/// <summary>Selects the row holding the value and sizes the list to the editor.</summary>
 		public void ShowValue(object value) {
 			foreach(ListViewItem item in Items)
 				item.Selected = Equals(item.Tag, value);

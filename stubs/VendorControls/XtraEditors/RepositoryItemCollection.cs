@@ -12,7 +12,6 @@ namespace DevExpress.XtraEditors.Repository {
 			foreach(RepositoryItem item in items) Add(item);
 		}
 
-		/// <summary>The item with the given name, or null.</summary>
 		public RepositoryItem this[string name] {
 			get {
 				foreach(RepositoryItem item in List)

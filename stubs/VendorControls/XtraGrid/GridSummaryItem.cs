@@ -20,18 +20,15 @@ namespace DevExpress.XtraGrid {
 			DisplayFormat = displayFormat;
 		}
 
-		[DefaultValue(SummaryItemType.None)]
 		public SummaryItemType SummaryType { get; set; }
 
 		/// <summary>The field summed up; a column's own summary uses the column's field when empty.</summary>
-		[DefaultValue("")]
 		public string FieldName {
 			get { return fieldName; }
 			set { fieldName = value ?? ""; }
 		}
 
 		/// <summary>A composite format for the result, e.g. "SUM={0:c}"; "Sum={0}" and the like when empty.</summary>
-		[DefaultValue("")]
 		public string DisplayFormat {
 			get { return displayFormat; }
 			set { displayFormat = value ?? ""; }
@@ -74,7 +71,6 @@ namespace DevExpress.XtraGrid {
 		public GridColumn ShowInGroupColumnFooter { get; set; }
 	}
 
-	/// <summary>The summaries each group row shows after its value.</summary>
 	public class GridGroupSummaryItemCollection : CollectionBase {
 		public GridSummaryItem this[int index] { get { return (GridSummaryItem)List[index]; } }
 

@@ -23,7 +23,6 @@ namespace DevExpress.XtraGrid.Columns {
 		ColumnSortOrder sortOrder;
 		RepositoryItem columnEdit;
 
-		[Browsable(false)]
 		public ColumnView View { get { return view; } }
 
 		internal void SetView(ColumnView view) { this.view = view; }
@@ -35,14 +34,12 @@ namespace DevExpress.XtraGrid.Columns {
 			set { fieldName = value ?? ""; Changed(); }
 		}
 
-		/// <summary>The header text; the field name until set.</summary>
 		public string Caption {
 			get { return caption ?? fieldName; }
 			set { caption = value; Changed(); }
 		}
 
 		/// <summary>The place among the visible columns; -1 hides the column but keeps it in the view.</summary>
-		[DefaultValue(-1)]
 		public int VisibleIndex {
 			get { return visibleIndex; }
 			set {
@@ -53,7 +50,6 @@ namespace DevExpress.XtraGrid.Columns {
 
 		internal void SetVisibleIndexCore(int index) { visibleIndex = index; }
 
-		[DefaultValue(false)]
 		public bool Visible {
 			get { return visibleIndex >= 0; }
 			set {
@@ -61,14 +57,11 @@ namespace DevExpress.XtraGrid.Columns {
 			}
 		}
 
-		[DefaultValue(75)]
 		public int Width {
 			get { return width; }
 			set { width = Math.Max(10, value); Changed(); }
 		}
 
-		/// <summary>The editor whose display text and image the cells show; null shows the value as text.</summary>
-		[DefaultValue(null)]
 		public RepositoryItem ColumnEdit {
 			get { return columnEdit; }
 			set { columnEdit = value; Changed(); }
@@ -82,11 +75,8 @@ namespace DevExpress.XtraGrid.Columns {
 			}
 		}
 
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public FormatInfo DisplayFormat { get { return displayFormat; } }
 
-		/// <summary>The grouping level; -1 when the rows are not grouped by this column.</summary>
-		[DefaultValue(-1)]
 		public int GroupIndex {
 			get { return groupIndex; }
 			set {
@@ -97,7 +87,6 @@ namespace DevExpress.XtraGrid.Columns {
 
 		internal void SetGroupIndexCore(int index) { groupIndex = index; }
 
-		[DefaultValue(ColumnSortOrder.None)]
 		public ColumnSortOrder SortOrder {
 			get { return sortOrder; }
 			set {
@@ -106,8 +95,6 @@ namespace DevExpress.XtraGrid.Columns {
 			}
 		}
 
-		/// <summary>The place among the sorted columns; -1 when not sorted.</summary>
-		[DefaultValue(-1)]
 		public int SortIndex {
 			get { return sortIndex; }
 			set {
@@ -121,14 +108,10 @@ namespace DevExpress.XtraGrid.Columns {
 			sortIndex = index;
 		}
 
-		/// <summary>The summary the footer shows under this column.</summary>
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public GridSummaryItem SummaryItem { get { return summaryItem; } }
 
-		[Browsable(false)]
 		public int AbsoluteIndex { get { return view != null ? view.Columns.IndexOf(this) : -1; } }
 
-		/// <summary>The text the cells show for a value, through the column's editor and display format.</summary>
 		internal string GetDisplayText(object value) {
 			return RealColumnEdit.GetDisplayText(displayFormat.FormatType != FormatType.None ? displayFormat : null, value);
 		}
@@ -155,17 +138,20 @@ namespace DevExpress.XtraGrid.Columns {
 		/// <summary>Takes the saved values; the editor is looked up by name in the grid's RepositoryItems.</summary>
 		internal void RestoreLayout(XmlElement element) {
 			if(element.HasAttribute("Caption")) caption = element.GetAttribute("Caption");
-			visibleIndex = int.Parse(element.GetAttribute("VisibleIndex"), CultureInfo.InvariantCulture);
-			width = int.Parse(element.GetAttribute("Width"), CultureInfo.InvariantCulture);
-			groupIndex = int.Parse(element.GetAttribute("GroupIndex"), CultureInfo.InvariantCulture);
-			sortOrder = (ColumnSortOrder)Enum.Parse(typeof(ColumnSortOrder), element.GetAttribute("SortOrder"));
-			sortIndex = int.Parse(element.GetAttribute("SortIndex"), CultureInfo.InvariantCulture);
-			GridControl grid = view != null ? view.GridControl : null;
-			columnEdit = element.HasAttribute("ColumnEdit") && grid != null ? grid.RepositoryItems[element.GetAttribute("ColumnEdit")] : null;
-			displayFormat.FormatType = (FormatType)Enum.Parse(typeof(FormatType), element.GetAttribute("FormatType"));
+			visibleIndex = Read<int>(element, "VisibleIndex");
+			width = Read<int>(element, "Width");
+			groupIndex = Read<int>(element, "GroupIndex");
+			sortOrder = Read<ColumnSortOrder>(element, "SortOrder");
+			sortIndex = Read<int>(element, "SortIndex");
+			columnEdit = element.HasAttribute("ColumnEdit") ? view?.GridControl?.RepositoryItems[element.GetAttribute("ColumnEdit")] : null;
+			displayFormat.FormatType = Read<FormatType>(element, "FormatType");
 			displayFormat.FormatString = element.GetAttribute("FormatString");
-			summaryItem.SummaryType = (SummaryItemType)Enum.Parse(typeof(SummaryItemType), element.GetAttribute("SummaryType"));
+			summaryItem.SummaryType = Read<SummaryItemType>(element, "SummaryType");
 			summaryItem.DisplayFormat = element.GetAttribute("SummaryFormat");
+		}
+
+		internal static T Read<T>(XmlElement element, string name) {
+			return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromInvariantString(element.GetAttribute(name));
 		}
 
 		internal static void Write(XmlWriter writer, string name, object value) {
@@ -182,7 +168,6 @@ namespace DevExpress.XtraGrid.Columns {
 
 		public GridColumn this[int index] { get { return (GridColumn)List[index]; } }
 
-		/// <summary>The column showing the field, or null.</summary>
 		public GridColumn this[string fieldName] {
 			get {
 				foreach(GridColumn column in List)

@@ -72,7 +72,6 @@ namespace DevExpress.XtraGrid.Menu {
 
 		bool IsPaintStyle(object name) { return view.PaintStyleName == (string)name; }
 
-		/// <summary>Puts the grid's default styles back and, for a scheme other than the first, colours them.</summary>
 		void ApplyScheme(object scheme) {
 			GridControl grid = columnView.GridControl;
 			if(grid == null) return;

@@ -15,7 +15,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 
 		public BandedGridView() { bands = new GridBandCollection(this); }
 
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public GridBandCollection Bands { get { return bands; } }
 
 		public new BandedGridOptionsView OptionsView { get { return (BandedGridOptionsView)base.OptionsView; } }
@@ -31,7 +30,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 
 		internal override bool ShowBandPanel { get { return OptionsView.ShowBands && bands.Count > 0; } }
 
-		/// <summary>Each band header spans its columns.</summary>
 		internal override void CalcBands(GridViewInfo info) {
 			if(info.BandPanelBounds.IsEmpty) return;
 			foreach(GridBand band in bands) {
@@ -51,11 +49,10 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 
 		public BandedGridOptionsView(GridView view) : base(view) { }
 
-		[DefaultValue(true)] public bool ShowBands { get { return showBands; } set { Set(ref showBands, value); } }
+		public bool ShowBands { get { return showBands; } set { Set(ref showBands, value); } }
 	}
 
 	public class BandedGridColumn : GridColumn {
-		[Browsable(false)]
 		public GridBand OwnerBand { get; internal set; }
 	}
 
@@ -67,10 +64,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 		public string Name { get; set; }
 		public string Caption { get; set; }
 
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public GridBandColumnCollection Columns { get; private set; }
 
-		[Browsable(false)]
 		public int Index { get { return View != null ? View.Bands.IndexOf(this) : -1; } }
 
 		public override string ToString() { return Caption; }
@@ -97,7 +92,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 		}
 	}
 
-	/// <summary>The columns of a band, left to right by VisibleIndex.</summary>
 	public class GridBandColumnCollection : CollectionBase {
 		readonly GridBand band;
 

@@ -15,11 +15,9 @@ namespace DevExpress.XtraGrid.Views.Base {
 		string paintStyleName = "Default";
 		int topPosition, leftPosition;
 
-		[Browsable(false)]
 		public GridControl GridControl { get { return gridControl; } }
 
 		/// <summary>"Default" follows the look-and-feel style; a LookAndFeelStyle name fixes it.</summary>
-		[DefaultValue("Default")]
 		public string PaintStyleName {
 			get { return paintStyleName; }
 			set {
@@ -46,7 +44,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 		internal bool IsLocked { get { return lockUpdate > 0; } }
 
-		/// <summary>Has the grid lay the view out and repaint it, unless an update is open.</summary>
 		internal void LayoutChanged() {
 			if(lockUpdate == 0 && gridControl != null) gridControl.LayoutView();
 		}
@@ -58,7 +55,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 		internal virtual void Detach() { gridControl = null; }
 
-		/// <summary>Called when the grid's data source changes or is forced to bind.</summary>
 		internal abstract void OnDataSourceChanged();
 
 		internal ViewStyleEx GetStyle(string name) {
@@ -69,7 +65,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 		internal int TopPosition { get { return topPosition; } set { topPosition = Math.Max(0, value); } }
 		internal int LeftPosition { get { return leftPosition; } set { leftPosition = Math.Max(0, value); } }
 		internal int VScrollRange, VScrollPage, HScrollRange, HScrollPage;
-		/// <summary>How far one notch of the mouse wheel moves TopPosition.</summary>
 		internal abstract int WheelStep { get; }
 
 		/// <summary>Lays the view's elements out in the bounds and sets the scroll ranges.</summary>

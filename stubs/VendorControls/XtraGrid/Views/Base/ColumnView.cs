@@ -22,7 +22,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 		protected ColumnView() { columns = new GridColumnCollection(this); }
 
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public GridColumnCollection Columns { get { return columns; } }
 
 		internal override void OnDataSourceChanged() {
@@ -63,7 +62,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 		protected virtual GridColumn CreateColumn() { return new GridColumn(); }
 
-		/// <summary>The number of data rows.</summary>
 		internal int DataRowCount { get { return rows.Count; } }
 
 		/// <summary>The value of a column in a data row (row handles 0 to DataRowCount - 1, in display order).</summary>
@@ -130,7 +128,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 		internal virtual void OnColumnsChanged() { }
 
-		/// <summary>Orders the rows by the grouped columns, then by the sorted ones.</summary>
 		internal void RefreshRows() {
 			rows.Clear();
 			for(int i = 0; list != null && i < list.Count; i++) rows.Add(i);
@@ -158,7 +155,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			catch(ArgumentException) { return string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture); }
 		}
 
-		/// <summary>Called when the row order has been rebuilt.</summary>
 		internal virtual void OnRowsChanged() { }
 
 		/// <summary>Writes the columns (order, visibility, width, grouping, sort, caption, editor, formats, summary) as XML.</summary>
@@ -196,7 +192,6 @@ namespace DevExpress.XtraGrid.Views.Base {
 			RefreshRows();
 		}
 
-		/// <summary>Writes the view's own settings into the layout.</summary>
 		internal virtual void SaveLayout(XmlWriter writer) { }
 
 		internal virtual void RestoreLayout(XmlElement layout) { }

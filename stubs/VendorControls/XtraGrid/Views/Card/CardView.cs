@@ -28,7 +28,6 @@ namespace DevExpress.XtraGrid.Views.Card {
 			TopPosition = Math.Min(TopPosition, Math.Max(0, VScrollRange - VScrollPage));
 		}
 
-		/// <summary>The bounds of a row's card, scrolled.</summary>
 		internal Rectangle GetCardBounds(int rowHandle) {
 			return new Rectangle(bounds.X + CardSpace + rowHandle % cardsPerRow * (CardWidth + CardSpace),
 				bounds.Y + CardSpace + rowHandle / cardsPerRow * (cardHeight + CardSpace) - TopPosition, CardWidth, cardHeight);
@@ -43,7 +42,6 @@ namespace DevExpress.XtraGrid.Views.Card {
 			}
 		}
 
-		/// <summary>A card: its caption, then a caption and a value for each field, in a border.</summary>
 		protected virtual void DrawCard(Graphics g, int rowHandle, Rectangle card, List<GridColumn> fields) {
 			DrawCardCaption(g, rowHandle, new Rectangle(card.X, card.Y, card.Width, lineHeight + 2));
 			int captionWidth = card.Width * 2 / 5;

@@ -67,7 +67,6 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 			style.DrawString(g, band.Caption, Rectangle.Inflate(bounds, -CellIndent, 0));
 		}
 
-		/// <summary>The header button with the caption and, for a sorted column, an arrow.</summary>
 		protected virtual void DrawColumnHeader(Graphics g, GridColumn column, Rectangle bounds, ObjectState state) {
 			ViewStyleEx style = view.GetStyle("HeaderPanel");
 			ElementPainter.DrawButton(g, bounds, style, PaintStyle, state);
@@ -105,7 +104,6 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 			}
 		}
 
-		/// <summary>A cell: the column's editor paints the value's image and display text.</summary>
 		protected virtual void DrawCell(Graphics g, int rowHandle, GridColumn column, Rectangle bounds) {
 			ViewStyleEx style = view.GetStyle("Row");
 			style.FillRectangle(g, bounds);
@@ -137,7 +135,6 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 			using(Pen horzLine = new Pen(view.GetStyle("HorzLine").BackColor)) g.DrawLine(horzLine, left, bounds.Bottom - 1, bounds.Right - 1, bounds.Bottom - 1);
 		}
 
-		/// <summary>The footer panel with a cell under each column that has a summary.</summary>
 		protected virtual void DrawFooter(Graphics g, GridViewInfo info) {
 			ElementPainter.DrawButton(g, info.FooterBounds, view.GetStyle("FooterPanel"), PaintStyle, ObjectState.Normal);
 			foreach(KeyValuePair<GridColumn, Rectangle> column in info.Columns) {

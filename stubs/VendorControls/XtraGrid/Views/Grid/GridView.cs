@@ -39,13 +39,11 @@ namespace DevExpress.XtraGrid.Views.Grid {
 
 		public GridGroupSummaryItemCollection GroupSummary { get { return groupSummary; } }
 
-		/// <summary>The field shown on each data row's preview line while OptionsView.ShowPreview is on.</summary>
 		public string PreviewFieldName {
 			get { return previewFieldName; }
 			set { previewFieldName = value ?? ""; LayoutChanged(); }
 		}
 
-		/// <summary>The column chooser; null until ColumnsCustomization first shows it.</summary>
 		public CustomizationForm CustomizationForm { get { return customizationForm; } }
 
 		internal GridViewInfo ViewInfo { get { return viewInfo; } }
@@ -113,7 +111,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			UpdateVisibleRows();
 		}
 
-		/// <summary>"Caption: value (summary, ...)" for a group row.</summary>
 		internal string GetGroupRowText(GroupRow group) {
 			string text = group.Column.Caption + ": " + group.Column.GetDisplayText(group.Value);
 			string[] summaries = groupSummary.Cast<GridSummaryItem>().Where(i => i.SummaryType != SummaryItemType.None)
@@ -121,14 +118,12 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			return summaries.Length > 0 ? text + " (" + string.Join(", ", summaries) + ")" : text;
 		}
 
-		/// <summary>The footer text under a column; null when it has no summary.</summary>
 		internal string GetFooterText(GridColumn column) {
 			GridSummaryItem item = column.SummaryItem;
 			if(item.SummaryType == SummaryItemType.None) return null;
 			return item.GetDisplayText(item.Calculate(this, item.FieldName.Length > 0 ? item.FieldName : column.FieldName, 0, DataRowCount));
 		}
 
-		/// <summary>Makes each visible column as wide as its caption and its cells' texts and images.</summary>
 		public void BestFitColumns() {
 			Font headerFont = GetStyle("HeaderPanel").Font, rowFont = GetStyle("Row").Font;
 			foreach(GridColumn column in VisibleColumns) {
@@ -142,7 +137,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			}
 		}
 
-		/// <summary>Shows the column chooser at the grid's lower right corner.</summary>
 		public void ColumnsCustomization() {
 			if(customizationForm == null || customizationForm.IsDisposed) customizationForm = new CustomizationForm(this);
 			if(GridControl != null) {
@@ -231,11 +225,11 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		internal override void RestoreLayout(XmlElement layout) {
 			XmlElement options = (XmlElement)layout.SelectSingleNode("OptionsView");
 			foreach(PropertyInfo property in optionsView.GetType().GetProperties())
-				if(options.HasAttribute(property.Name)) property.SetValue(optionsView, bool.Parse(options.GetAttribute(property.Name)), null);
+				if(options.HasAttribute(property.Name)) property.SetValue(optionsView, GridColumn.Read<bool>(options, property.Name), null);
 			previewFieldName = layout.SelectSingleNode("PreviewFieldName").InnerText;
 			groupSummary.Clear();
 			foreach(XmlElement item in layout.SelectNodes("GroupSummary"))
-				groupSummary.Add((SummaryItemType)Enum.Parse(typeof(SummaryItemType), item.GetAttribute("SummaryType")), item.GetAttribute("FieldName"), null, item.GetAttribute("DisplayFormat"));
+				groupSummary.Add(GridColumn.Read<SummaryItemType>(item, "SummaryType"), item.GetAttribute("FieldName"), null, item.GetAttribute("DisplayFormat"));
 		}
 
 		protected override void Dispose(bool disposing) {
@@ -244,7 +238,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		}
 	}
 
-	/// <summary>What a grid view shows; each change lays the view out again.</summary>
 	[System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 	public class GridOptionsView {
 		readonly GridView view;
@@ -268,7 +261,6 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		public bool ShowPreview { get { return showPreview; } set { Set(ref showPreview, value); } }
 	}
 
-	/// <summary>A group row: data rows FirstRow to FirstRow + RowCount - 1 share Value in Column.</summary>
 	internal class GroupRow {
 		public int Handle, Level, FirstRow, RowCount;
 		public GridColumn Column;

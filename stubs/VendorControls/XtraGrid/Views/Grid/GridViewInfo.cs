@@ -31,13 +31,11 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 		public List<KeyValuePair<GridColumn, Rectangle>> Columns { get; private set; }
 		public List<KeyValuePair<GridColumn, Rectangle>> GroupPanelColumns { get; private set; }
 		public List<KeyValuePair<GridBand, Rectangle>> Bands { get; private set; }
-		/// <summary>The rows shown: row handle and bounds.</summary>
 		public List<KeyValuePair<int, Rectangle>> Rows { get; private set; }
 		public int RowHeight { get; private set; }
 		public int PreviewHeight { get; private set; }
 		public int HeaderHeight { get; private set; }
 		public int GroupCount { get; private set; }
-		/// <summary>Where the indicator ends and the group indents start.</summary>
 		public int IndentLeft { get; private set; }
 		/// <summary>Where the first column starts, and where the last one ends.</summary>
 		public int ColumnsLeft { get; private set; }
@@ -114,7 +112,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 			}
 		}
 
-		/// <summary>The header bounds of a header column, or an empty rectangle.</summary>
 		public Rectangle GetColumnBounds(GridColumn column) {
 			foreach(KeyValuePair<GridColumn, Rectangle> item in Columns)
 				if(item.Key == column) return item.Value;
