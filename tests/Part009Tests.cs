@@ -15,20 +15,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
 public class Part009Tests {
-	[System.Runtime.InteropServices.DllImport("__Internal")]
-	static extern int mono_runtime_set_main_args(int argc, string[] argv);
-
-	/// <summary>
-	/// The form finds Data\nwind.mdb from Application.StartupPath, which Mono takes from the process's
-	/// first argument: the test host's, in the SDK. While the form is made, the arguments name the
-	/// program's own exe (beside the tests), as when it is started from the README command.
-	/// </summary>
-	static frmMain NewForm() {
-		string[] args = Environment.GetCommandLineArgs();
-		mono_runtime_set_main_args(1, new[] { new Uri(typeof(frmMain).Assembly.CodeBase).LocalPath });
-		try { return new frmMain(); }
-		finally { mono_runtime_set_main_args(args.Length, args); }
-	}
+	static frmMain NewForm() { return Ui.StartedBeside(typeof(frmMain), () => new frmMain()); }
 
 	static GridControl Grid(Form form) { return Ui.Field<GridControl>(form, "gridControl1"); }
 

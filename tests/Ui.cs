@@ -2,6 +2,7 @@
 // the modal boxes the forms open.
 using System;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,6 +31,21 @@ static class Ui {
 		form.Activated += delegate { active = true; };
 		form.Show();
 		PumpUntil(() => active);
+	}
+
+	[DllImport("__Internal")]
+	static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+	/// <summary>
+	/// Programs find their data from Application.StartupPath, which Mono takes from the process's
+	/// first argument: under the test host, the SDK's folder. While create runs, that argument names
+	/// the program's own exe (beside the tests), as when it is started from the README command.
+	/// </summary>
+	public static T StartedBeside<T>(Type program, Func<T> create) {
+		string[] args = Environment.GetCommandLineArgs();
+		mono_runtime_set_main_args(1, new[] { new Uri(program.Assembly.CodeBase).LocalPath });
+		try { return create(); }
+		finally { mono_runtime_set_main_args(args.Length, args); }
 	}
 
 	const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy;
