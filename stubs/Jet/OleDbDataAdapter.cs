@@ -15,6 +15,24 @@ namespace System.Data.OleDb {
 
 		/// <summary>Copies the rows of the table the query names into dataSet's table srcTable; returns their number.</summary>
 		public int Fill(DataSet dataSet, string srcTable) {
+			DataTable table = ReadTable();
+			table.TableName = srcTable;
+			DataTable target = dataSet.Tables[srcTable];
+			if(target == null) dataSet.Tables.Add(table);
+			else target.Merge(table);
+			return table.Rows.Count;
+		}
+
+		/// <summary>Copies the rows of the table the query names into dataTable, into the columns it has; returns their number.</summary>
+		public int Fill(DataTable dataTable) {
+			DataTable table = ReadTable();
+			table.TableName = dataTable.TableName;
+			table.Namespace = dataTable.Namespace;
+			dataTable.Merge(table, false, MissingSchemaAction.Ignore);
+			return table.Rows.Count;
+		}
+
+		DataTable ReadTable() {
 			Match query = Regex.Match(selectCommandText, @"^\s*SELECT\s+\*\s+FROM\s+(\[(?<name>[^\]]+)\]|(?<name>\w+))\s*;?\s*$", RegexOptions.IgnoreCase);
 			if(!query.Success) throw new NotSupportedException("Only SELECT * FROM <table> is supported: " + selectCommandText);
 			Match source = Regex.Match(connectionString, @"Data Source\s*=\s*(?<file>[^;]+)", RegexOptions.IgnoreCase);
@@ -23,11 +41,7 @@ namespace System.Data.OleDb {
 			DataTable table = file.Tables[query.Groups["name"].Value];
 			if(table == null) throw new ArgumentException("No table " + query.Groups["name"].Value + " in " + source.Groups["file"].Value);
 			file.Tables.Remove(table);
-			table.TableName = srcTable;
-			DataTable target = dataSet.Tables[srcTable];
-			if(target == null) dataSet.Tables.Add(table);
-			else target.Merge(table);
-			return table.Rows.Count;
+			return table;
 		}
 	}
 }

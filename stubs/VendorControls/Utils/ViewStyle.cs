@@ -20,9 +20,19 @@ namespace DevExpress.Utils {
 		public Color BackColor { get; set; }
 		public Color ForeColor { get; set; }
 
+		/// <summary>A new brush of ForeColor.</summary>
+		public Brush ForeBrush { get { return new SolidBrush(ForeColor); } }
+
 		public void DrawString(Graphics graphics, string text, Rectangle bounds, Font font, Brush brush, StringFormat format) {
 			graphics.DrawString(text, font ?? Font, brush, bounds, format);
 		}
+
+		/// <summary>One line of text in the bounds, placed as the style says.</summary>
+		public void DrawString(Graphics graphics, string text, Rectangle bounds) {
+			using(StringFormat format = CreateStringFormat()) DrawString(graphics, text, bounds, format);
+		}
+
+		internal virtual StringFormat CreateStringFormat() { return new StringFormat(StringFormatFlags.NoWrap); }
 
 		public void DrawString(Graphics graphics, string text, Rectangle bounds, StringFormat format) {
 			using(Brush brush = new SolidBrush(ForeColor))

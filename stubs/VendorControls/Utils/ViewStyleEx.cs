@@ -86,9 +86,7 @@ namespace DevExpress.Utils {
 				graphics.FillRectangle(brush, bounds);
 		}
 
-		public void DrawString(Graphics graphics, string text, Rectangle bounds) {
-			using(StringFormat format = StrFormat) DrawString(graphics, text, bounds, format);
-		}
+		internal override StringFormat CreateStringFormat() { return StrFormat; }
 
 		public override string ToString() { return StyleName; }
 	}

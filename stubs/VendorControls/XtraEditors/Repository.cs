@@ -32,6 +32,12 @@ namespace DevExpress.XtraEditors.Repository {
 			set { borderStyle = value; OnPropertiesChanged(); }
 		}
 
+		/// <summary>Kept for the code that sets them: whether the editor sizes its height to its font, and whether a grid cell with it can be focused.</summary>
+		[DefaultValue(true)]
+		public bool AutoHeight { get; set; } = true;
+		[DefaultValue(true)]
+		public bool AllowFocused { get; set; } = true;
+
 		[DefaultValue(false)]
 		public bool ReadOnly {
 			get { return readOnly; }

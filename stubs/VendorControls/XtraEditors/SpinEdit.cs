@@ -68,5 +68,7 @@ namespace DevExpress.XtraEditors {
 
 namespace DevExpress.XtraEditors.Repository {
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit {
+		/// <summary>Kept for the code that sets it; the arrow keys step the value by one.</summary>
+		public bool UseCtrlIncrement { get; set; }
 	}
 }

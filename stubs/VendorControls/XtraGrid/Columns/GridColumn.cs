@@ -1,5 +1,5 @@
 // Stand-in for the vendor control library's grid column: the field it shows, its caption,
-// place, width, editor, display format, grouping, sort and footer summary.
+// place, width, editor, display format, grouping, sort, filter and footer summary.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -22,6 +22,7 @@ namespace DevExpress.XtraGrid.Columns {
 		int visibleIndex = -1, groupIndex = -1, sortIndex = -1, width = 75;
 		ColumnSortOrder sortOrder;
 		RepositoryItem columnEdit;
+		ColumnFilterInfo filterInfo = new ColumnFilterInfo();
 
 		public ColumnView View { get { return view; } }
 
@@ -110,6 +111,18 @@ namespace DevExpress.XtraGrid.Columns {
 
 		public GridSummaryItem SummaryItem { get { return summaryItem; } }
 
+		/// <summary>The filter the column puts on the view's rows; the view shows only the rows it lets through.</summary>
+		public ColumnFilterInfo FilterInfo {
+			get { return filterInfo; }
+			set {
+				filterInfo = value ?? new ColumnFilterInfo();
+				if(view != null) view.RefreshRows();
+			}
+		}
+
+		/// <summary>Kept for the code that sets it; the stand-in reads none of these flags.</summary>
+		public ColumnOptions Options { get; set; }
+
 		public int AbsoluteIndex { get { return view != null ? view.Columns.IndexOf(this) : -1; } }
 
 		internal string GetDisplayText(object value) {
@@ -160,6 +173,9 @@ namespace DevExpress.XtraGrid.Columns {
 
 		public override string ToString() { return Caption; }
 	}
+
+	[Flags]
+	public enum ColumnOptions { }
 
 	public class GridColumnCollection : CollectionBase {
 		readonly ColumnView view;

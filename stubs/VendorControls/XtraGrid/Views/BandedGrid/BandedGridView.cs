@@ -1,5 +1,6 @@
 // Stand-in for the vendor control library's banded grid views: a grid view whose columns sit
-// in bands, each band's header drawn above its columns while OptionsView.ShowBands is on.
+// in bands, each band's header drawn above its columns while OptionsView.ShowBands is on; in the
+// advanced banded view a band's columns lie in lines (their RowIndex).
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,6 +17,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 		public BandedGridView() { bands = new GridBandCollection(this); }
 
 		public GridBandCollection Bands { get { return bands; } }
+
+		public event BandHeaderCustomDrawEventHandler CustomDrawBandHeader;
 
 		public new BandedGridOptionsView OptionsView { get { return (BandedGridOptionsView)base.OptionsView; } }
 
@@ -42,6 +45,25 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 	}
 
 	public class AdvBandedGridView : BandedGridView {
+		/// <summary>Band by band, each line of a band's columns stretched to the band's width, that of its widest line.</summary>
+		internal override int PlaceColumns(List<GridColumn> columns, int[] left, int[] width, int[] line) {
+			int x = 0;
+			foreach(IGrouping<GridBand, int> band in Enumerable.Range(0, columns.Count).GroupBy(i => ((BandedGridColumn)columns[i]).OwnerBand)) {
+				List<IGrouping<int, int>> bandLines = band.GroupBy(i => ((BandedGridColumn)columns[i]).RowIndex).ToList();
+				int bandWidth = bandLines.Max(l => l.Sum(i => columns[i].Width));
+				foreach(IGrouping<int, int> bandLine in bandLines) {
+					int used = 0, lineWidth = bandLine.Sum(i => columns[i].Width), last = bandLine.Last();
+					foreach(int i in bandLine) {
+						left[i] = x + used;
+						width[i] = i == last ? bandWidth - used : columns[i].Width * bandWidth / lineWidth;
+						line[i] = bandLine.Key;
+						used += width[i];
+					}
+				}
+				x += bandWidth;
+			}
+			return x;
+		}
 	}
 
 	public class BandedGridOptionsView : GridOptionsView {
@@ -53,7 +75,18 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 	}
 
 	public class BandedGridColumn : GridColumn {
+		int rowIndex;
+
 		public GridBand OwnerBand { get; internal set; }
+
+		/// <summary>The line of its band the column lies in, in the advanced banded view.</summary>
+		public int RowIndex {
+			get { return rowIndex; }
+			set {
+				rowIndex = value;
+				if(View != null) View.LayoutChanged();
+			}
+		}
 	}
 
 	public class GridBand {
@@ -63,6 +96,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 
 		public string Name { get; set; }
 		public string Caption { get; set; }
+		/// <summary>Kept for the code that sets it; a band is as wide as its columns.</summary>
+		public int Width { get; set; }
 
 		public GridBandColumnCollection Columns { get; private set; }
 

@@ -1,9 +1,12 @@
 // Stand-in for the vendor control library's base of the grid views: the view that a grid
-// control shows, painted in a paint style and saved to and restored from a layout stream.
+// control shows, painted in a paint style and saved to and restored from a layout stream; a
+// pattern view (the grid's LevelDefaults) is copied, handlers and all, for each detail it shows.
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -16,6 +19,38 @@ namespace DevExpress.XtraGrid.Views.Base {
 		int topPosition, leftPosition;
 
 		public GridControl GridControl { get { return gridControl; } }
+
+		public string Name { get; set; }
+
+		/// <summary>The list a detail view shows; null for the grid's main view, which shows the grid's DataSource.</summary>
+		internal object DetailSource { get; private set; }
+
+		/// <summary>A copy of this pattern view, with its layout and event handlers, showing a detail list in the grid.</summary>
+		internal BaseView CreateDetailView(GridControl grid, object dataSource) {
+			BaseView view = (BaseView)Activator.CreateInstance(GetType());
+			for(Type type = GetType(); type != typeof(BaseView); type = type.BaseType)
+				foreach(FieldInfo field in type.GetFields(EventFields))
+					if(typeof(Delegate).IsAssignableFrom(field.FieldType)) field.SetValue(view, field.GetValue(this));
+			view.gridControl = grid;
+			view.DetailSource = dataSource;
+			view.Assign(this);
+			view.OnDataSourceChanged();
+			return view;
+		}
+
+		internal virtual void Assign(BaseView pattern) { paintStyleName = pattern.paintStyleName; }
+
+		const BindingFlags EventFields = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+		/// <summary>Calls the handlers of the view's event of that name.</summary>
+		internal void RaiseEvent(string name, EventArgs e) {
+			FieldInfo field = null;
+			for(Type type = GetType(); field == null; type = type.BaseType) field = type.GetField(name, EventFields);
+			Delegate handler = (Delegate)field.GetValue(this);
+			if(handler == null) return;
+			try { handler.DynamicInvoke(this, e); }
+			catch(TargetInvocationException exception) { ExceptionDispatchInfo.Capture(exception.InnerException).Throw(); }
+		}
 
 		/// <summary>"Default" follows the look-and-feel style; a LookAndFeelStyle name fixes it.</summary>
 		public string PaintStyleName {

@@ -1,6 +1,6 @@
 // Stand-in for the vendor control library's view with columns: reads the grid's data source,
-// keeps the rows in the order the grouped and sorted columns give, and saves and restores the
-// columns' layout.
+// keeps the rows its columns' filters let through in the order the grouped and sorted columns
+// give, knows the focused row and column, and saves and restores the columns' layout.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,14 +19,37 @@ namespace DevExpress.XtraGrid.Views.Base {
 		IList list;
 		IBindingList bindingList;
 		PropertyDescriptorCollection properties;
+		int focusedRowHandle;
+		GridColumn focusedColumn;
 
 		protected ColumnView() { columns = new GridColumnCollection(this); }
 
 		public GridColumnCollection Columns { get { return columns; } }
 
+		/// <summary>The focused row: a data row (0 and up) or a group row (-1 and down).</summary>
+		public int FocusedRowHandle {
+			get { return focusedRowHandle; }
+			set { focusedRowHandle = value; LayoutChanged(); }
+		}
+
+		public virtual GridColumn FocusedColumn {
+			get { return focusedColumn; }
+			set { focusedColumn = value; LayoutChanged(); }
+		}
+
+		internal override void Assign(BaseView pattern) {
+			base.Assign(pattern);
+			using(MemoryStream stream = new MemoryStream()) {
+				pattern.SaveLayoutToStream(stream);
+				stream.Position = 0;
+				RestoreLayoutFromStream(stream);
+			}
+		}
+
 		internal override void OnDataSourceChanged() {
 			if(bindingList != null) bindingList.ListChanged -= new ListChangedEventHandler(OnListChanged);
-			list = GridControl == null || GridControl.DataSource == null ? null : ListBindingHelper.GetList(GridControl.DataSource) as IList;
+			object source = DetailSource ?? (GridControl != null ? GridControl.DataSource : null);
+			list = source == null ? null : ListBindingHelper.GetList(source) as IList;
 			properties = list != null ? ListBindingHelper.GetListItemProperties(list) : null;
 			bindingList = list as IBindingList;
 			if(bindingList != null) bindingList.ListChanged += new ListChangedEventHandler(OnListChanged);
@@ -130,7 +153,8 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 		internal void RefreshRows() {
 			rows.Clear();
-			for(int i = 0; list != null && i < list.Count; i++) rows.Add(i);
+			for(int i = 0; list != null && i < list.Count; i++)
+				if(FitsFilters(list[i])) rows.Add(i);
 			List<GridColumn> order = GroupedColumns.Concat(columns.Cast<GridColumn>().Where(c => c.GroupIndex < 0 && c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex)).ToList();
 			List<PropertyDescriptor> keys = order.Select(c => properties == null ? null : properties.Find(c.FieldName, true)).ToList();
 			if(order.Count > 0) {
@@ -146,6 +170,16 @@ namespace DevExpress.XtraGrid.Views.Base {
 			OnRowsChanged();
 			LayoutChanged();
 		}
+
+		bool FitsFilters(object row) {
+			foreach(GridColumn column in columns) {
+				if(!column.FilterInfo.Fits(field => { PropertyDescriptor property = properties.Find(field, true); return property != null ? property.GetValue(row) : null; })) return false;
+			}
+			return true;
+		}
+
+		/// <summary>The index in the data source of a data row.</summary>
+		internal int GetDataSourceRowIndex(int rowHandle) { return rows[rowHandle]; }
 
 		/// <summary>Compares two cell values; empty values come first.</summary>
 		internal static int CompareValues(object x, object y) {

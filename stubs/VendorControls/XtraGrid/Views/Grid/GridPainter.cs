@@ -1,5 +1,6 @@
 // Stand-in for the vendor control library's grid view painter: draws each element of a grid
-// view's layout with the grid's styles, one method per element.
+// view's layout with the grid's styles, one method per element, each offered first to the
+// view's custom-draw event for it.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,6 +10,8 @@ using DevExpress.Utils;
 using DevExpress.Utils.Controls;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Drawing;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
@@ -23,13 +26,21 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 
 		LookAndFeelStyle PaintStyle { get { return view.PaintStyle; } }
 
+		static T NewInfo<T>(T info, Graphics g, Rectangle bounds, ViewStyleEx style, ObjectState state) where T : ObjectInfoArgs {
+			info.Cache = new GraphicsCache(g);
+			info.Bounds = bounds;
+			info.Style = style;
+			info.State = state;
+			return info;
+		}
+
 		public virtual void Draw(Graphics g, GridViewInfo info) {
 			view.GetStyle("Empty").FillRectangle(g, info.Bounds);
 			if(!info.GroupPanelBounds.IsEmpty) DrawGroupPanel(g, info);
 			foreach(KeyValuePair<GridBand, Rectangle> band in info.Bands) DrawBandHeader(g, band.Key, band.Value);
 			if(!info.HeaderBounds.IsEmpty) {
-				if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(info.Bounds.X, info.HeaderBounds.Y, GridViewInfo.IndicatorWidth, info.HeaderHeight));
-				Rectangle indent = new Rectangle(info.IndentLeft, info.HeaderBounds.Y, info.ColumnsLeft - info.IndentLeft, info.HeaderHeight);
+				if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(info.Bounds.X, info.HeaderBounds.Y, GridViewInfo.IndicatorWidth, info.HeaderBounds.Height), int.MinValue);
+				Rectangle indent = new Rectangle(info.IndentLeft, info.HeaderBounds.Y, info.ColumnsLeft - info.IndentLeft, info.HeaderBounds.Height);
 				if(indent.Width > 0) ElementPainter.DrawButton(g, indent, view.GetStyle("HeaderPanel"), PaintStyle, ObjectState.Normal);
 				foreach(KeyValuePair<GridColumn, Rectangle> column in info.Columns)
 					DrawColumnHeader(g, column.Key, column.Value, column.Key == view.PressedColumn && view.DragColumn == null ? ObjectState.Pressed : ObjectState.Normal);
@@ -42,6 +53,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 			}
 			g.Clip = clip;
 			if(!info.FooterBounds.IsEmpty) DrawFooter(g, info);
+			if(!info.FilterPanelBounds.IsEmpty) DrawFilterPanel(g, info);
 			if(view.DragColumn != null) {
 				Rectangle bounds = new Rectangle(view.DragPoint.X - 40, view.DragPoint.Y - info.HeaderHeight / 2, 80, info.HeaderHeight);
 				DrawColumnHeader(g, view.DragColumn, bounds, ObjectState.Hot);
@@ -51,8 +63,10 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 
 		protected virtual void DrawGroupPanel(Graphics g, GridViewInfo info) {
 			ViewStyleEx style = view.GetStyle("GroupPanel");
-			style.FillRectangle(g, info.GroupPanelBounds);
-			if(info.GroupPanelColumns.Count == 0) {
+			CustomDrawEventArgs e = new CustomDrawEventArgs(g, info.GroupPanelBounds);
+			view.RaiseEvent("CustomDrawGroupPanel", e);
+			if(!e.Handled) style.FillRectangle(g, info.GroupPanelBounds);
+			if(!e.Handled && info.GroupPanelColumns.Count == 0) {
 				Rectangle text = info.GroupPanelBounds;
 				text.Inflate(-8, 0);
 				style.DrawString(g, "Drag a column header here to group by that column", text);
@@ -62,53 +76,99 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 		}
 
 		protected virtual void DrawBandHeader(Graphics g, GridBand band, Rectangle bounds) {
-			ViewStyleEx style = view.GetStyle("BandPanel");
-			ElementPainter.DrawButton(g, bounds, style, PaintStyle, ObjectState.Normal);
-			style.DrawString(g, band.Caption, Rectangle.Inflate(bounds, -CellIndent, 0));
+			HeaderObjectInfoArgs info = NewInfo(new HeaderObjectInfoArgs { Caption = band.Caption }, g, bounds, view.GetStyle("BandPanel"), ObjectState.Normal);
+			ObjectPainter painter = new HeaderObjectPainter(PaintStyle);
+			BandHeaderCustomDrawEventArgs e = new BandHeaderCustomDrawEventArgs(painter, info, band);
+			view.RaiseEvent("CustomDrawBandHeader", e);
+			if(!e.Handled) painter.DrawObject(info);
 		}
 
+		/// <summary>A header: its caption, then at its right the sort glyph when sorted and the filter button when filtered.</summary>
 		protected virtual void DrawColumnHeader(Graphics g, GridColumn column, Rectangle bounds, ObjectState state) {
-			ViewStyleEx style = view.GetStyle("HeaderPanel");
-			ElementPainter.DrawButton(g, bounds, style, PaintStyle, state);
-			Rectangle text = Rectangle.Inflate(bounds, -CellIndent, 0);
-			if(column.SortOrder != ColumnSortOrder.None) {
-				text.Width -= 12;
-				int x = text.Right + 6, y = bounds.Y + bounds.Height / 2;
-				Point[] arrow = column.SortOrder == ColumnSortOrder.Ascending
-					? new[] { new Point(x - 4, y + 2), new Point(x + 4, y + 2), new Point(x, y - 3) }
-					: new[] { new Point(x - 4, y - 2), new Point(x + 4, y - 2), new Point(x, y + 3) };
-				using(Brush brush = new SolidBrush(style.ForeColor)) g.FillPolygon(brush, arrow);
+			HeaderObjectInfoArgs info = NewInfo(new HeaderObjectInfoArgs { Caption = column.Caption }, g, bounds, view.GetStyle("HeaderPanel"), state);
+			int right = bounds.Right - 2;
+			if(column.FilterInfo.Type != ColumnFilterType.None) {
+				right -= GlyphWidth;
+				info.InnerElements.Add(new DrawElementInfo(new GridFilterButtonPainter(), NewInfo(new ObjectInfoArgs(), g, new Rectangle(right, bounds.Y + 2, GlyphWidth, bounds.Height - 4), info.Style, ObjectState.Normal)));
 			}
-			style.DrawString(g, column.Caption, text);
+			if(column.SortOrder != ColumnSortOrder.None) {
+				right -= GlyphWidth;
+				info.InnerElements.Add(new DrawElementInfo(new SortedShapeObjectPainter(), NewInfo(new SortedShapeObjectInfoArgs { SortOrder = column.SortOrder }, g, new Rectangle(right, bounds.Y + 2, GlyphWidth, bounds.Height - 4), info.Style, ObjectState.Normal)));
+			}
+			ObjectPainter painter = new HeaderObjectPainter(PaintStyle);
+			ColumnHeaderCustomDrawEventArgs e = new ColumnHeaderCustomDrawEventArgs(painter, info, column);
+			view.RaiseEvent("CustomDrawColumnHeader", e);
+			if(!e.Handled) painter.DrawObject(info);
 		}
 
-		protected virtual void DrawIndicatorCell(Graphics g, Rectangle bounds) {
-			ElementPainter.DrawButton(g, bounds, view.GetStyle("HeaderPanel"), PaintStyle, ObjectState.Normal);
+		const int GlyphWidth = 15;
+
+		/// <summary>A row's indicator, int.MinValue for the header's: a button, with an arrow for the focused row.</summary>
+		protected virtual void DrawIndicatorCell(Graphics g, Rectangle bounds, int rowHandle) {
+			IndicatorObjectInfoArgs info = NewInfo(new IndicatorObjectInfoArgs { ImageIndex = rowHandle == view.FocusedRowHandle ? 0 : -1 }, g, bounds, view.GetStyle("HeaderPanel"), ObjectState.Normal);
+			ObjectPainter painter = new IndicatorPainter(PaintStyle);
+			RowIndicatorCustomDrawEventArgs e = new RowIndicatorCustomDrawEventArgs(painter, info, rowHandle);
+			view.RaiseEvent("CustomDrawRowIndicator", e);
+			if(!e.Handled) painter.DrawObject(info);
 		}
 
-		/// <summary>A data row: indicator, group indents, a cell per column, the preview line and the grid lines.</summary>
+		class IndicatorPainter : HeaderObjectPainter {
+			public IndicatorPainter(LookAndFeelStyle paintStyle) : base(paintStyle) { }
+
+			public override void DrawObject(ObjectInfoArgs e) {
+				base.DrawObject(e);
+				if(((IndicatorObjectInfoArgs)e).ImageIndex != 0) return;
+				int x = e.Bounds.X + e.Bounds.Width / 2 - 2, y = e.Bounds.Y + e.Bounds.Height / 2;
+				using(Brush brush = new SolidBrush(e.Style.ForeColor)) e.Cache.Graphics.FillPolygon(brush, new[] { new Point(x, y - 4), new Point(x + 4, y), new Point(x, y + 4) });
+			}
+		}
+
+		/// <summary>A data row: indicator, group indents, detail button, a cell per column, the preview line, the grid lines and the open detail.</summary>
 		protected virtual void DrawRow(Graphics g, GridViewInfo info, int rowHandle, Rectangle bounds) {
-			if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(bounds.X, bounds.Y, GridViewInfo.IndicatorWidth, bounds.Height));
-			view.GetStyle("GroupRow").FillRectangle(g, new Rectangle(info.IndentLeft, bounds.Y, info.ColumnsLeft - info.IndentLeft, bounds.Height));
+			bounds.Height = info.DataRowHeight;
+			if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(bounds.X, bounds.Y, GridViewInfo.IndicatorWidth, bounds.Height), rowHandle);
+			for(int level = 0; level < info.GroupCount; level++)
+				view.GetGroupLevelStyle(level).FillRectangle(g, new Rectangle(info.IndentLeft + level * GridViewInfo.GroupIndent, bounds.Y, GridViewInfo.GroupIndent, bounds.Height));
+			Rectangle row = new Rectangle(info.ColumnsLeft, bounds.Y, info.ColumnsRight - info.ColumnsLeft, bounds.Height);
+			ViewStyleEx rowStyle = view.GetRowStyle(rowHandle, null);
+			rowStyle.FillRectangle(g, row);
+			if(view.IsMasterView) {
+				Rectangle master = new Rectangle(info.ColumnsLeft - GridViewInfo.GroupIndent, bounds.Y, GridViewInfo.GroupIndent, info.RowHeight);
+				rowStyle.FillRectangle(g, master);
+				DrawExpandButton(g, master, view.GetDetailView(rowHandle) != null);
+			}
 			using(Pen vertLine = new Pen(view.GetStyle("VertLine").BackColor)) {
 				foreach(KeyValuePair<GridColumn, Rectangle> column in info.Columns) {
-					Rectangle cell = new Rectangle(column.Value.X, bounds.Y, column.Value.Width, info.RowHeight);
+					Rectangle cell = info.GetCellBounds(column.Key, bounds.Y);
 					DrawCell(g, rowHandle, column.Key, cell);
 					if(view.OptionsView.ShowVertLines) g.DrawLine(vertLine, cell.Right - 1, cell.Y, cell.Right - 1, cell.Bottom - 1);
 				}
 			}
-			Rectangle row = new Rectangle(info.ColumnsLeft, bounds.Y, info.ColumnsRight - info.ColumnsLeft, bounds.Height);
-			if(info.PreviewHeight > 0) DrawRowPreview(g, rowHandle, new Rectangle(row.X, row.Y + info.RowHeight, row.Width, info.PreviewHeight));
+			if(info.PreviewHeight > 0) DrawRowPreview(g, rowHandle, new Rectangle(row.X, row.Bottom - info.PreviewHeight, row.Width, info.PreviewHeight));
 			if(view.OptionsView.ShowHorzLines) {
 				using(Pen horzLine = new Pen(view.GetStyle("HorzLine").BackColor)) g.DrawLine(horzLine, row.X, row.Bottom - 1, row.Right - 1, row.Bottom - 1);
 			}
+			foreach(KeyValuePair<BaseView, Rectangle> detail in info.Details)
+				if(detail.Key == view.GetDetailView(rowHandle)) detail.Key.Draw(g);
 		}
 
+		/// <summary>A cell in its style (see GridView.GetRowStyle), its value drawn by the column's editor.</summary>
 		protected virtual void DrawCell(Graphics g, int rowHandle, GridColumn column, Rectangle bounds) {
-			ViewStyleEx style = view.GetStyle("Row");
-			style.FillRectangle(g, bounds);
 			object value = view.GetRowCellValue(rowHandle, column);
-			column.RealColumnEdit.DrawValue(g, Rectangle.Inflate(bounds, -CellIndent, 0), value, column.GetDisplayText(value), style);
+			RowCellCustomDrawEventArgs e = new RowCellCustomDrawEventArgs(NewInfo(new ObjectInfoArgs(), g, bounds, view.GetRowStyle(rowHandle, column), ObjectState.Normal), rowHandle, column, value, column.GetDisplayText(value));
+			view.RaiseEvent("CustomDrawCell", e);
+			if(e.Handled) return;
+			e.Style.FillRectangle(g, bounds);
+			column.RealColumnEdit.DrawValue(g, Rectangle.Inflate(bounds, -CellIndent, 0), value, e.DisplayText, e.Style);
+		}
+
+		static void DrawExpandButton(Graphics g, Rectangle bounds, bool expanded) {
+			Rectangle button = new Rectangle(bounds.X + (bounds.Width - 9) / 2, bounds.Y + (bounds.Height - 9) / 2, 9, 9);
+			g.FillRectangle(SystemBrushes.Window, button);
+			g.DrawRectangle(SystemPens.ControlDark, button);
+			int middle = button.Y + 4;
+			g.DrawLine(SystemPens.ControlText, button.X + 2, middle, button.Right - 2, middle);
+			if(!expanded) g.DrawLine(SystemPens.ControlText, button.X + 4, button.Y + 2, button.X + 4, button.Bottom - 2);
 		}
 
 		protected virtual void DrawRowPreview(Graphics g, int rowHandle, Rectangle bounds) {
@@ -118,34 +178,53 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 			style.DrawString(g, value == null ? "" : value.ToString(), new Rectangle(bounds.X + 16, bounds.Y, bounds.Width - 16, bounds.Height));
 		}
 
-		/// <summary>A group row: indented by its level, an expand button, then "Caption: value (summaries)".</summary>
+		/// <summary>A group row: its level's indents, then from its level on an expand button and "Caption: value (summaries)".</summary>
 		protected virtual void DrawGroupRow(Graphics g, GridViewInfo info, int rowHandle, Rectangle bounds) {
 			GroupRow group = view.GetGroupRow(rowHandle);
-			if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(bounds.X, bounds.Y, GridViewInfo.IndicatorWidth, bounds.Height));
-			ViewStyleEx style = view.GetStyle("GroupRow");
+			if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(bounds.X, bounds.Y, GridViewInfo.IndicatorWidth, bounds.Height), rowHandle);
 			int left = info.IndentLeft + group.Level * GridViewInfo.GroupIndent;
-			style.FillRectangle(g, new Rectangle(info.IndentLeft, bounds.Y, bounds.Right - info.IndentLeft, bounds.Height));
-			Rectangle button = new Rectangle(left + 3, bounds.Y + (bounds.Height - 9) / 2, 9, 9);
-			g.FillRectangle(SystemBrushes.Window, button);
-			g.DrawRectangle(SystemPens.ControlDark, button);
-			int middle = button.Y + 4;
-			g.DrawLine(SystemPens.ControlText, button.X + 2, middle, button.Right - 2, middle);
-			if(!view.GetGroupExpanded(group)) g.DrawLine(SystemPens.ControlText, button.X + 4, button.Y + 2, button.X + 4, button.Bottom - 2);
-			style.DrawString(g, view.GetGroupRowText(group), new Rectangle(left + GridViewInfo.GroupIndent, bounds.Y, bounds.Right - left - GridViewInfo.GroupIndent, bounds.Height));
+			for(int level = 0; level < group.Level; level++)
+				view.GetGroupLevelStyle(level).FillRectangle(g, new Rectangle(info.IndentLeft + level * GridViewInfo.GroupIndent, bounds.Y, GridViewInfo.GroupIndent, bounds.Height));
+			Rectangle row = new Rectangle(left, bounds.Y, bounds.Right - left, bounds.Height);
+			RowObjectCustomDrawEventArgs e = new RowObjectCustomDrawEventArgs(null, NewInfo(new ObjectInfoArgs(), g, row, view.GetStyle("GroupRow"), ObjectState.Normal), rowHandle);
+			view.RaiseEvent("CustomDrawGroupRow", e);
+			if(e.Handled) return;
+			e.Style.FillRectangle(g, row);
+			DrawExpandButton(g, new Rectangle(left, bounds.Y, GridViewInfo.GroupIndent, bounds.Height), view.GetGroupExpanded(group));
+			e.Style.DrawString(g, view.GetGroupRowText(group), new Rectangle(left + GridViewInfo.GroupIndent, bounds.Y, bounds.Right - left - GridViewInfo.GroupIndent, bounds.Height));
 			using(Pen horzLine = new Pen(view.GetStyle("HorzLine").BackColor)) g.DrawLine(horzLine, left, bounds.Bottom - 1, bounds.Right - 1, bounds.Bottom - 1);
 		}
 
+		/// <summary>The footer panel, then a cell in each column's line for its summary.</summary>
 		protected virtual void DrawFooter(Graphics g, GridViewInfo info) {
-			ElementPainter.DrawButton(g, info.FooterBounds, view.GetStyle("FooterPanel"), PaintStyle, ObjectState.Normal);
+			ObjectInfoArgs panel = NewInfo(new ObjectInfoArgs(), g, info.FooterBounds, view.GetStyle("FooterPanel"), ObjectState.Normal);
+			ObjectPainter painter = new HeaderObjectPainter(PaintStyle);
+			RowObjectCustomDrawEventArgs e = new RowObjectCustomDrawEventArgs(painter, panel, int.MinValue);
+			view.RaiseEvent("CustomDrawFooter", e);
+			if(!e.Handled) painter.DrawObject(panel);
 			foreach(KeyValuePair<GridColumn, Rectangle> column in info.Columns) {
 				string text = view.GetFooterText(column.Key);
-				if(text != null) DrawFooterCell(g, column.Key, new Rectangle(column.Value.X + 1, info.FooterBounds.Y + 3, column.Value.Width - 2, info.FooterBounds.Height - 6), text);
+				Rectangle cell = info.GetCellBounds(column.Key, info.FooterBounds.Y + 3);
+				if(text != null) DrawFooterCell(g, column.Key, new Rectangle(cell.X + 1, cell.Y, cell.Width - 2, cell.Height), text);
 			}
 		}
 
 		protected virtual void DrawFooterCell(Graphics g, GridColumn column, Rectangle bounds, string text) {
+			FooterCellInfoArgs info = NewInfo(new FooterCellInfoArgs { DisplayText = text }, g, bounds, view.GetStyle("FooterPanel"), ObjectState.Normal);
+			FooterCellCustomDrawEventArgs e = new FooterCellCustomDrawEventArgs(info, column);
+			view.RaiseEvent("CustomDrawFooterCell", e);
+			if(e.Handled) return;
 			ControlPaint.DrawBorder3D(g, bounds, PaintStyle == LookAndFeelStyle.Style3D ? Border3DStyle.SunkenOuter : Border3DStyle.Flat);
-			view.GetStyle("FooterPanel").DrawString(g, text, Rectangle.Inflate(bounds, -CellIndent, 0));
+			e.Style.DrawString(g, text, Rectangle.Inflate(bounds, -CellIndent, 0));
+		}
+
+		/// <summary>The panel under the rows that shows the view's filter.</summary>
+		protected virtual void DrawFilterPanel(Graphics g, GridViewInfo info) {
+			ObjectInfoArgs panel = NewInfo(new ObjectInfoArgs(), g, info.FilterPanelBounds, view.GetStyle("FilterPanel"), ObjectState.Normal);
+			ObjectPainter painter = new GridFilterPanelPainter(view.FilterPanelText);
+			CustomDrawObjectEventArgs e = new CustomDrawObjectEventArgs(painter, panel);
+			view.RaiseEvent("CustomDrawFilterPanel", e);
+			if(!e.Handled) painter.DrawObject(panel);
 		}
 	}
 }

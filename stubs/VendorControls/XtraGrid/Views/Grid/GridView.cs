@@ -15,7 +15,7 @@ using DevExpress.XtraGrid.Views.Grid.Drawing;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid {
-	public class GridView : ColumnView {
+	public partial class GridView : ColumnView {
 		readonly GridOptionsView optionsView;
 		readonly GridGroupSummaryItemCollection groupSummary = new GridGroupSummaryItemCollection();
 		readonly List<GroupRow> groupRows = new List<GroupRow>();
@@ -55,6 +55,17 @@ namespace DevExpress.XtraGrid.Views.Grid {
 
 		/// <summary>The header row's columns, left to right: the visible ones that are not grouped.</summary>
 		internal virtual List<GridColumn> GetHeaderColumns() { return VisibleColumns.Where(c => c.GroupIndex < 0).ToList(); }
+
+		/// <summary>Places the header columns before they are fitted to the view: each one's left, width and line; returns the width of all.</summary>
+		internal virtual int PlaceColumns(List<GridColumn> columns, int[] left, int[] width, int[] line) {
+			int x = 0;
+			for(int i = 0; i < columns.Count; i++) {
+				left[i] = x;
+				width[i] = columns[i].Width;
+				x += width[i];
+			}
+			return x;
+		}
 
 		internal virtual bool ShowBandPanel { get { return false; } }
 
@@ -169,7 +180,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 				PressedColumn = column;
 				pressedPoint = e.Location;
 				LayoutChanged();
-			} else if(rowHandle < 0 && rowHandle != int.MinValue) {
+			} else if(rowHandle != int.MinValue && !OnRowMouseDown(rowHandle, e)) {
 				GroupRow group = GetGroupRow(rowHandle);
 				SetGroupExpanded(group, !GetGroupExpanded(group));
 			}
@@ -234,6 +245,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 
 		protected override void Dispose(bool disposing) {
 			if(disposing && customizationForm != null) customizationForm.Dispose();
+			if(disposing) foreach(BaseView detail in details.Values) detail.Dispose();
 			base.Dispose(disposing);
 		}
 	}

@@ -1,11 +1,13 @@
 // Stand-in for the vendor control library's grid view layout: where the group panel, band and
-// column headers, rows and footer of a grid view lie, and what is under a point.
+// column headers (in one line or more), rows with their open details, footer and filter panel of
+// a grid view lie, and what is under a point.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
@@ -19,6 +21,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 			GroupPanelColumns = new List<KeyValuePair<GridColumn, Rectangle>>();
 			Bands = new List<KeyValuePair<GridBand, Rectangle>>();
 			Rows = new List<KeyValuePair<int, Rectangle>>();
+			Details = new List<KeyValuePair<BaseView, Rectangle>>();
 		}
 
 		public Rectangle Bounds { get; private set; }
@@ -27,11 +30,16 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 		public Rectangle HeaderBounds { get; private set; }
 		public Rectangle RowsBounds { get; private set; }
 		public Rectangle FooterBounds { get; private set; }
+		public Rectangle FilterPanelBounds { get; private set; }
 		/// <summary>The header columns with their bounds across the view (scrolled), top and height of the header row.</summary>
 		public List<KeyValuePair<GridColumn, Rectangle>> Columns { get; private set; }
 		public List<KeyValuePair<GridColumn, Rectangle>> GroupPanelColumns { get; private set; }
 		public List<KeyValuePair<GridBand, Rectangle>> Bands { get; private set; }
 		public List<KeyValuePair<int, Rectangle>> Rows { get; private set; }
+		/// <summary>The open details of the rows laid out, each view with its bounds.</summary>
+		public List<KeyValuePair<BaseView, Rectangle>> Details { get; private set; }
+		/// <summary>How many lines of columns the header, each row and the footer have.</summary>
+		public int LineCount { get; private set; }
 		public int RowHeight { get; private set; }
 		public int PreviewHeight { get; private set; }
 		public int HeaderHeight { get; private set; }
@@ -48,18 +56,25 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 			PreviewHeight = options.ShowPreview && view.PreviewFieldName.Length > 0 ? view.GetStyle("Preview").Font.Height + 4 : 0;
 			HeaderHeight = view.GetStyle("HeaderPanel").Font.Height + 8;
 			GroupCount = view.GroupedColumns.Count();
+			List<GridColumn> columns = view.GetHeaderColumns();
+			int[] left = new int[columns.Count], width = new int[columns.Count];
+			lines = new int[columns.Count];
+			int total = view.PlaceColumns(columns, left, width, lines);
+			LineCount = lines.DefaultIfEmpty().Max() + 1;
 			int y = bounds.Top;
 			GroupPanelBounds = options.ShowGroupPanel ? new Rectangle(bounds.X, y, bounds.Width, HeaderHeight + 16) : Rectangle.Empty;
 			y += GroupPanelBounds.Height;
 			BandPanelBounds = view.ShowBandPanel ? new Rectangle(bounds.X, y, bounds.Width, HeaderHeight) : Rectangle.Empty;
 			y += BandPanelBounds.Height;
-			HeaderBounds = options.ShowColumnHeaders ? new Rectangle(bounds.X, y, bounds.Width, HeaderHeight) : Rectangle.Empty;
+			HeaderBounds = options.ShowColumnHeaders ? new Rectangle(bounds.X, y, bounds.Width, HeaderHeight * LineCount) : Rectangle.Empty;
 			y += HeaderBounds.Height;
-			int footerHeight = options.ShowFooter ? RowHeight + 6 : 0;
-			FooterBounds = options.ShowFooter ? new Rectangle(bounds.X, bounds.Bottom - footerHeight, bounds.Width, footerHeight) : Rectangle.Empty;
-			RowsBounds = new Rectangle(bounds.X, y, bounds.Width, Math.Max(0, bounds.Bottom - footerHeight - y));
+			int filterHeight = view.FilterPanelText.Length > 0 ? RowHeight + 4 : 0;
+			FilterPanelBounds = filterHeight > 0 ? new Rectangle(bounds.X, bounds.Bottom - filterHeight, bounds.Width, filterHeight) : Rectangle.Empty;
+			int footerHeight = options.ShowFooter ? RowHeight * LineCount + 6 : 0;
+			FooterBounds = options.ShowFooter ? new Rectangle(bounds.X, bounds.Bottom - filterHeight - footerHeight, bounds.Width, footerHeight) : Rectangle.Empty;
+			RowsBounds = new Rectangle(bounds.X, y, bounds.Width, Math.Max(0, bounds.Bottom - filterHeight - footerHeight - y));
 			CalcGroupPanel();
-			CalcColumns();
+			CalcColumns(columns, left, width, total);
 			Bands.Clear();
 			view.CalcBands(this);
 			CalcRows();
@@ -76,37 +91,59 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 			}
 		}
 
-		/// <summary>Lays the header columns out: stretched to the width with ColumnAutoWidth, else at their widths and scrolled.</summary>
-		void CalcColumns() {
+		/// <summary>Lays the header columns out, placed by the view: stretched to the width with ColumnAutoWidth, else at their widths and scrolled; a master view's rows have their detail button first.</summary>
+		void CalcColumns(List<GridColumn> columns, int[] lefts, int[] widths, int total) {
 			Columns.Clear();
-			List<GridColumn> columns = view.GetHeaderColumns();
 			int indicator = view.OptionsView.ShowIndicator ? IndicatorWidth : 0;
-			int left = Bounds.X + indicator + GroupCount * GroupIndent;
-			int available = Math.Max(0, Bounds.Right - left), total = columns.Sum(c => c.Width);
+			int left = Bounds.X + indicator + GroupCount * GroupIndent + (view.IsMasterView ? GroupIndent : 0);
+			int available = Math.Max(0, Bounds.Right - left);
 			bool autoWidth = view.OptionsView.ColumnAutoWidth;
 			view.HScrollRange = autoWidth ? 0 : total + left - Bounds.X;
 			view.HScrollPage = Bounds.Width;
 			view.LeftPosition = Math.Min(view.LeftPosition, Math.Max(0, view.HScrollRange - view.HScrollPage));
 			IndentLeft = Bounds.X + indicator - (autoWidth ? 0 : view.LeftPosition);
-			int x = ColumnsLeft = left - (autoWidth ? 0 : view.LeftPosition), used = 0;
+			ColumnsLeft = left - (autoWidth ? 0 : view.LeftPosition);
 			for(int i = 0; i < columns.Count; i++) {
-				int width = columns[i].Width;
-				if(autoWidth && total > 0) width = i == columns.Count - 1 ? available - used : columns[i].Width * available / total;
-				used += width;
-				Columns.Add(new KeyValuePair<GridColumn, Rectangle>(columns[i], new Rectangle(x, HeaderBounds.Y, width, HeaderHeight)));
-				x += width;
+				int x = lefts[i], right = lefts[i] + widths[i];
+				if(autoWidth && total > 0) {
+					x = x * available / total;
+					right = right * available / total;
+				}
+				Columns.Add(new KeyValuePair<GridColumn, Rectangle>(columns[i], new Rectangle(ColumnsLeft + x, HeaderBounds.Y + lines[i] * HeaderHeight, right - x, HeaderHeight)));
 			}
-			ColumnsRight = x;
+			ColumnsRight = ColumnsLeft + (autoWidth && total > 0 ? available : total);
 		}
+
+		int[] lines;
+
+		/// <summary>A column's cell in the row whose top is rowTop: under its header, in its line.</summary>
+		public Rectangle GetCellBounds(GridColumn column, int rowTop) {
+			int index = Columns.FindIndex(c => c.Key == column);
+			Rectangle header = Columns[index].Value;
+			return new Rectangle(header.X, rowTop + lines[index] * RowHeight, header.Width, RowHeight);
+		}
+
+		/// <summary>The height of a data row's cells and preview, without its detail.</summary>
+		public int DataRowHeight { get { return RowHeight * LineCount + PreviewHeight; } }
 
 		void CalcRows() {
 			Rows.Clear();
+			Details.Clear();
 			IList<int> rows = view.VisibleRows;
 			view.VScrollRange = rows.Count;
-			view.VScrollPage = Math.Max(1, RowsBounds.Height / (RowHeight + PreviewHeight));
+			view.VScrollPage = Math.Max(1, RowsBounds.Height / DataRowHeight);
 			view.TopPosition = Math.Min(view.TopPosition, Math.Max(0, rows.Count - view.VScrollPage));
 			for(int i = view.TopPosition, y = RowsBounds.Y; i < rows.Count && y < RowsBounds.Bottom; i++) {
-				int height = rows[i] < 0 ? RowHeight : RowHeight + PreviewHeight;
+				int height = rows[i] < 0 ? RowHeight : DataRowHeight;
+				BaseView detail = rows[i] < 0 ? null : view.GetDetailView(rows[i]);
+				if(detail != null) {
+					Rectangle bounds = new Rectangle(ColumnsLeft, y + height, Bounds.Right - ColumnsLeft, 0);
+					detail.CalcViewInfo(bounds);
+					bounds.Height = detail.VScrollRange;
+					detail.CalcViewInfo(bounds);
+					Details.Add(new KeyValuePair<BaseView, Rectangle>(detail, bounds));
+					height += bounds.Height;
+				}
 				Rows.Add(new KeyValuePair<int, Rectangle>(rows[i], new Rectangle(Bounds.X, y, Bounds.Width, height)));
 				y += height;
 			}
