@@ -96,6 +96,11 @@ namespace DevExpress.XtraGrid.Views.Base {
 			return property != null ? property.GetValue(list[rows[rowHandle]]) : null;
 		}
 
+		internal Type GetFieldType(string fieldName) {
+			PropertyDescriptor property = properties != null ? properties.Find(fieldName, true) : null;
+			return property != null ? property.PropertyType : null;
+		}
+
 		internal string GetRowCellDisplayText(int rowHandle, GridColumn column) { return column.GetDisplayText(GetRowCellValue(rowHandle, column)); }
 
 		internal IEnumerable<GridColumn> GroupedColumns { get { return columns.Cast<GridColumn>().Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex); } }

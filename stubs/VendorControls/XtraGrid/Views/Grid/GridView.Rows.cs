@@ -51,16 +51,13 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		/// <summary>A group row's text: "Caption: value (summaries)".</summary>
 		public string GetRowGroupDisplayText(int rowHandle) { return IsGroupRow(rowHandle) ? GetGroupRowText(GetGroupRow(rowHandle)) : ""; }
 
-		/// <summary>The relation a data row's detail shows: the first of the grid's LevelDefaults that the row's data has as a list.</summary>
-		string GetDetailRelation(int rowHandle) {
-			if(GridControl == null) return null;
-			foreach(string relation in GridControl.LevelDefaults.Keys)
-				if(GetRowCellValue(rowHandle, relation) is IList) return relation;
-			return null;
+		/// <summary>The relation the rows' details show: the first of the grid's LevelDefaults that is a list field of the rows.</summary>
+		string DetailRelation {
+			get { return GridControl == null ? null : GridControl.LevelDefaults.Keys.FirstOrDefault(relation => typeof(IList).IsAssignableFrom(GetFieldType(relation))); }
 		}
 
 		/// <summary>Whether the rows have details to open, which a button left of their cells opens and closes.</summary>
-		internal bool IsMasterView { get { return DataRowCount > 0 && GetDetailRelation(0) != null; } }
+		internal bool IsMasterView { get { return DetailRelation != null; } }
 
 		/// <summary>Opens a data row's detail (a copy of the LevelDefaults view for its relation, showing the row's related rows) or closes it.</summary>
 		public void SetMasterRowExpanded(int rowHandle, bool expanded) {
@@ -69,7 +66,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			BaseView detail;
 			if(details.TryGetValue(index, out detail) == expanded) return;
 			if(expanded) {
-				string relation = GetDetailRelation(rowHandle);
+				string relation = DetailRelation;
 				if(relation == null) return;
 				details.Add(index, GridControl.LevelDefaults[relation].CreateDetailView(GridControl, GetRowCellValue(rowHandle, relation)));
 			} else {

@@ -14,6 +14,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 	public class GridViewInfo {
 		public const int GroupIndent = 16, IndicatorWidth = 14;
 		readonly GridView view;
+		int[] lines;
 
 		public GridViewInfo(GridView view) {
 			this.view = view;
@@ -113,8 +114,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 			}
 			ColumnsRight = ColumnsLeft + (autoWidth && total > 0 ? available : total);
 		}
-
-		int[] lines;
 
 		/// <summary>A column's cell in the row whose top is rowTop: under its header, in its line.</summary>
 		public Rectangle GetCellBounds(GridColumn column, int rowTop) {
