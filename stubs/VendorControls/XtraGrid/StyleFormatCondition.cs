@@ -7,7 +7,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid {
-	public enum FormatConditionEnum { None, Equal, NotEqual, Less, Greater, LessOrEqual, GreaterOrEqual }
+	public enum FormatConditionEnum { None, Equal }
 
 	public class StyleFormatCondition {
 		public StyleFormatCondition(FormatConditionEnum condition, object tag, string styleName, object value1, object value2, GridColumn column, bool applyToRow) {
@@ -24,24 +24,16 @@ namespace DevExpress.XtraGrid {
 		public object Tag { get; set; }
 		public string StyleName { get; set; }
 		public object Value1 { get; set; }
-		/// <summary>Kept for the code that sets it; none of the conditions here takes a second value.</summary>
+		/// <summary>Kept for the code that sets it; Equal takes no second value.</summary>
 		public object Value2 { get; set; }
 		public GridColumn Column { get; set; }
 		/// <summary>True lays the style over the whole row; false over the column's cell alone.</summary>
 		public bool ApplyToRow { get; set; }
 
+		/// <summary>Whether a value meets the condition; Equal is the one the stand-in evaluates.</summary>
 		internal bool Fits(object value) {
-			if(Condition == FormatConditionEnum.None || value == null || value is DBNull) return false;
-			object other = Value1 is IConvertible && value is IConvertible ? Convert.ChangeType(Value1, value.GetType()) : Value1;
-			int result = ColumnView.CompareValues(value, other);
-			switch(Condition) {
-				case FormatConditionEnum.Equal: return result == 0;
-				case FormatConditionEnum.NotEqual: return result != 0;
-				case FormatConditionEnum.Less: return result < 0;
-				case FormatConditionEnum.Greater: return result > 0;
-				case FormatConditionEnum.LessOrEqual: return result <= 0;
-				default: return result >= 0;
-			}
+			if(Condition != FormatConditionEnum.Equal || value == null || value is DBNull) return false;
+			return ColumnView.CompareValues(value, Value1 is IConvertible && value is IConvertible ? Convert.ChangeType(Value1, value.GetType()) : Value1) == 0;
 		}
 
 		/// <summary>A copy of style with what over says it sets (StyleOptions) taken from over.</summary>
