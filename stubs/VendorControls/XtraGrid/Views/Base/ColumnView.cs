@@ -53,8 +53,14 @@ namespace DevExpress.XtraGrid.Views.Base {
 			properties = list != null ? ListBindingHelper.GetListItemProperties(list) : null;
 			bindingList = list as IBindingList;
 			if(bindingList != null) bindingList.ListChanged += new ListChangedEventHandler(OnListChanged);
-			if(columns.Count == 0 && properties != null) PopulateColumns();
+			if(columns.Count == 0 && properties != null && !IsLocked) PopulateColumns();
 			else RefreshRows();
+		}
+
+		/// <summary>A view left without columns when its initialization ends gets one per field, as when it is bound unlocked.</summary>
+		public override void EndUpdate() {
+			base.EndUpdate();
+			if(!IsLocked && columns.Count == 0 && properties != null) PopulateColumns();
 		}
 
 		internal override void Detach() {

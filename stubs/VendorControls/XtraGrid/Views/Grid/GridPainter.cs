@@ -41,7 +41,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 			if(!info.HeaderBounds.IsEmpty) {
 				if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(info.Bounds.X, info.HeaderBounds.Y, GridViewInfo.IndicatorWidth, info.HeaderBounds.Height), int.MinValue);
 				Rectangle indent = new Rectangle(info.IndentLeft, info.HeaderBounds.Y, info.ColumnsLeft - info.IndentLeft, info.HeaderBounds.Height);
-				if(indent.Width > 0) ElementPainter.DrawButton(g, indent, view.GetStyle("HeaderPanel"), PaintStyle, ObjectState.Normal);
+				if(indent.Width > 0) DrawColumnHeader(g, null, indent, ObjectState.Normal);
 				foreach(KeyValuePair<GridColumn, Rectangle> column in info.Columns)
 					DrawColumnHeader(g, column.Key, column.Value, column.Key == view.PressedColumn && view.DragColumn == null ? ObjectState.Pressed : ObjectState.Normal);
 			}
@@ -83,15 +83,15 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 			if(!e.Handled) painter.DrawObject(info);
 		}
 
-		/// <summary>A header: its caption, then at its right the sort glyph when sorted and the filter button when filtered.</summary>
+		/// <summary>A column's header, or with no column the header over the indents: its caption, then at its right the sort glyph when sorted and the filter button when filtered.</summary>
 		protected virtual void DrawColumnHeader(Graphics g, GridColumn column, Rectangle bounds, ObjectState state) {
-			HeaderObjectInfoArgs info = NewInfo(new HeaderObjectInfoArgs { Caption = column.Caption }, g, bounds, view.GetStyle("HeaderPanel"), state);
+			HeaderObjectInfoArgs info = NewInfo(new HeaderObjectInfoArgs { Caption = column != null ? column.Caption : null }, g, bounds, view.GetStyle("HeaderPanel"), state);
 			int right = bounds.Right - 2;
-			if(column.FilterInfo.Type != ColumnFilterType.None) {
+			if(column != null && column.FilterInfo.Type != ColumnFilterType.None) {
 				right -= GlyphWidth;
 				info.InnerElements.Add(new DrawElementInfo(new GridFilterButtonPainter(), NewInfo(new ObjectInfoArgs(), g, new Rectangle(right, bounds.Y + 2, GlyphWidth, bounds.Height - 4), info.Style, ObjectState.Normal)));
 			}
-			if(column.SortOrder != ColumnSortOrder.None) {
+			if(column != null && column.SortOrder != ColumnSortOrder.None) {
 				right -= GlyphWidth;
 				info.InnerElements.Add(new DrawElementInfo(new SortedShapeObjectPainter(), NewInfo(new SortedShapeObjectInfoArgs { SortOrder = column.SortOrder }, g, new Rectangle(right, bounds.Y + 2, GlyphWidth, bounds.Height - 4), info.Style, ObjectState.Normal)));
 			}
