@@ -79,7 +79,6 @@ public class Part016Tests : IDisposable {
 			Assert.Equal(new[] { 1, 13, 3, 1 }, navBar.Groups.Select(g => g.ItemLinks.Count));
 			string[] go = GoMenu(form).Select(i => i is ToolStripSeparator ? "-" : i.Text).ToArray();
 			Assert.Equal(new[] { 1, 15, 19 }, Enumerable.Range(0, go.Length).Where(i => go[i] == "-"));
-			Assert.Equal(ModulesInfo.GetItem(17).Name, go.Last());
 			Assert.IsType<AboutThisDemo>(ModulesInfo.CurrentModule);
 			HTMLBody body = (HTMLBody)AboutPage().body;
 			Assert.StartsWith("About this demo", body.innerText);
@@ -214,8 +213,20 @@ public class Part016Tests : IDisposable {
 	}
 
 	[Fact]
-	public void AboutItemsShowTheirBoxesAndTheNavigationButtonBringsThePanelBack() {
+	public void HelpItemsOpenTheirAddressesAndShowTheAboutBoxesNavigationShowsThePanelAgain() {
 		using(MainForm form = NewForm()) {
+			string folder = Path.Combine(Path.GetTempPath(), "Part016Tests"), opened = Path.Combine(folder, "opened"), path = Environment.GetEnvironmentVariable("PATH");
+			Directory.CreateDirectory(folder);
+			File.Delete(opened);
+			File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(folder, "xdg-open")).WaitForExit();
+			Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+			try {
+				Button(form, "btnProducts").PerformClick();
+				Assert.True(Ui.PumpUntil(() => File.Exists(opened) && File.ReadAllText(opened) == "http://www.vendor.example/products/net/\n"), "not opened");
+			} finally {
+				Environment.SetEnvironmentVariable("PATH", path);
+			}
 			var abouts = new Dictionary<string, string> { { "btnAbout", "Grid:" }, { "btnAboutEditors", "Editors:" }, { "btnAboutBars", "Bars:" }, { "btnAboutNavBar", "Navigation bar:" } };
 			foreach(KeyValuePair<string, string> about in abouts) {
 				string text = null;

@@ -1194,6 +1194,8 @@ namespace XtraGrid2WebDemo {
 			p.StartInfo.FileName = address;
 			p.StartInfo.Verb = "Open";
 			p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
+			// Mono's shell execute does not reach the desktop's opener, so on Unix it is named.
+			if(Environment.OSVersion.Platform == PlatformID.Unix) { p.StartInfo.Arguments = address; p.StartInfo.FileName = "xdg-open"; }
 			p.Start();
 		}
 
