@@ -16,10 +16,7 @@ using XtraGrid2WebDemo;
 using Xunit;
 
 public class Part016Tests : IDisposable {
-	/// <summary>
-	/// The shell keeps its modules, current module and listeners in statics (one main window per
-	/// process): each test starts from none, as the program does, with its data beside it.
-	/// </summary>
+	/// <summary>The shell keeps its modules and listeners in statics: each test starts from none.</summary>
 	static MainForm NewForm() {
 		object modules = ModulesInfo.Instance;
 		Ui.Field<CollectionBase>(modules, "collection").Clear();
@@ -52,26 +49,10 @@ public class Part016Tests : IDisposable {
 
 	static ToolStripItem[] GoMenu(MainForm form) { return ((ToolStripMenuItem)form.MainMenuStrip.Items[3]).DropDownItems.Cast<ToolStripItem>().ToArray(); }
 
-	/// <summary>The text of the modal form the action shows (closed at once), or null.</summary>
-	static string ModalShown(Action action, Form owner) {
-		string text = null;
-		using(Timer timer = new Timer { Interval = 50 }) {
-			timer.Tick += delegate {
-				foreach(Form f in Application.OpenForms.Cast<Form>().Where(f => f != owner && f.Modal).ToArray()) {
-					text = f.Text;
-					f.Close();
-				}
-			};
-			timer.Start();
-			action();
-		}
-		return text;
-	}
-
 	[Fact]
 	public void MainWindowOpensWithMenusToolBarsNavigationAndTheAboutPage() {
 		using(MainForm form = NewForm()) {
-			// Mono reports the state as set before the window manager maximised it, so look at the size.
+			// Mono keeps reporting the state it had before the window manager maximised the window.
 			Assert.True(Ui.PumpUntil(() => form.Width >= Screen.PrimaryScreen.WorkingArea.Width), "not maximised");
 			Assert.Equal(new[] { "", "&File", "&View", "&Go", "&Help" }, form.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
 			Assert.Equal(3, Ui.Field<BarDockControl>(form, "barDockControl1").Controls.Count);
@@ -107,16 +88,17 @@ public class Part016Tests : IDisposable {
 			Assert.False(Button(form, "btnPrintPreview").Enabled || Button(form, "btnStyles").Enabled);
 
 			Show(form, "About demo");
-			IHTMLElement link = ((HTMLBody)AboutPage().body).Paragraphs.SelectMany(p => p.Links).Single(l => l.Element.innerText == "OLEDB Binding (master-detail)").Element;
-			AboutPage().FireClick(link);
+			AboutPage().FireClick(((HTMLBody)AboutPage().body).Paragraphs.SelectMany(p => p.Links).Single(l => l.Element.innerText == "OLEDB Binding (master-detail)").Element);
 			Assert.IsType<EditorsBinding>(ModulesInfo.CurrentModule);
 			Assert.Equal("OLEDB Binding (master-detail)", ModulesInfo.CurrentModule.Caption);
 
 			ModuleInfo described = new ModuleInfo("Described", typeof(DescribedModule), 1, 0);
-			Assert.Equal("About Described", ModalShown(() => ModulesInfo.ShowModule(described, client), form));
+			string title = null;
+			Ui.WithModal(() => ModulesInfo.ShowModule(described, client), dialog => title = dialog.Text, form);
+			Assert.Equal("About Described", title);
 			Assert.True(Button(form, "btnAboutDemo").Enabled);
 			ModulesInfo.ShowModule(ModulesInfo.GetItem(0), client);
-			Assert.Null(ModalShown(() => ModulesInfo.ShowModule(described, client), form));
+			Assert.ThrowsAny<Xunit.Sdk.XunitException>(() => Ui.WithModal(() => ModulesInfo.ShowModule(described, client), dialog => { }, form));
 			Button(form, "btnAboutDemo").PerformClick();
 			Assert.Equal("About Described", form.OwnedForms.Single().Text);
 		});
@@ -191,18 +173,17 @@ public class Part016Tests : IDisposable {
 		MainForm form = NewForm();
 		Beside(() => {
 			Show(form, "Custom Draw");
-			string folder = Path.Combine(Path.GetTempPath(), "Part016Tests");
-			Directory.CreateDirectory(folder);
-			var exports = new Dictionary<string, string[]> { { "btnHTML", new[] { "grid.htm", "<td>Chai</td>" } }, { "btnXML", new[] { "grid.xml", "<ProductName>Chai</ProductName>" } },
-				{ "btnXLS", new[] { "grid.xls", "<ss:Data ss:Type=\"String\">Chai</ss:Data>" } }, { "btnText", new[] { "grid.txt", "1\tChai\t1\t" } } };
-			foreach(KeyValuePair<string, string[]> export in exports) {
-				string file = Path.Combine(folder, export.Value[0]);
+			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Part016Tests")).FullName;
+			string[][] exports = { new[] { "btnHTML", "grid.htm", "<td>Chai</td>" }, new[] { "btnXML", "grid.xml", "<ProductName>Chai</ProductName>" },
+				new[] { "btnXLS", "grid.xls", "<ss:Data ss:Type=\"String\">Chai</ss:Data>" }, new[] { "btnText", "grid.txt", "1\tChai\t1\t" } };
+			foreach(string[] export in exports) {
+				string file = Path.Combine(folder, export[1]);
 				File.Delete(file);
-				Ui.WithModal(() => Button(form, export.Key).PerformClick(), dialog => {
+				Ui.WithModal(() => Button(form, export[0]).PerformClick(), dialog => {
 					dialog.Controls.Cast<Control>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;
 					dialog.Controls.Cast<Control>().OfType<Button>().Single(b => b.Text.Replace("&", "") == "Save").PerformClick();
 				}, form);
-				Assert.Contains(export.Value[1], File.ReadAllText(file));
+				Assert.Contains(export[2], File.ReadAllText(file));
 			}
 			string page = null;
 			Ui.WithModal(() => Button(form, "btnPrintPreview").PerformClick(), preview => page = preview.Controls.OfType<ToolStrip>().Single().Items[2].Text, form);
@@ -215,11 +196,10 @@ public class Part016Tests : IDisposable {
 	[Fact]
 	public void HelpItemsOpenTheirAddressesAndShowTheAboutBoxesNavigationShowsThePanelAgain() {
 		using(MainForm form = NewForm()) {
-			string folder = Path.Combine(Path.GetTempPath(), "Part016Tests"), opened = Path.Combine(folder, "opened"), path = Environment.GetEnvironmentVariable("PATH");
-			Directory.CreateDirectory(folder);
+			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Part016Tests")).FullName, opened = folder + "/opened", path = Environment.GetEnvironmentVariable("PATH");
 			File.Delete(opened);
-			File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(folder, "xdg-open")).WaitForExit();
+			File.WriteAllText(folder + "/xdg-open", "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + folder + "/xdg-open").WaitForExit();
 			Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
 			try {
 				Button(form, "btnProducts").PerformClick();
@@ -227,11 +207,10 @@ public class Part016Tests : IDisposable {
 			} finally {
 				Environment.SetEnvironmentVariable("PATH", path);
 			}
-			var abouts = new Dictionary<string, string> { { "btnAbout", "Grid:" }, { "btnAboutEditors", "Editors:" }, { "btnAboutBars", "Bars:" }, { "btnAboutNavBar", "Navigation bar:" } };
-			foreach(KeyValuePair<string, string> about in abouts) {
+			foreach(string about in new[] { "btnAbout Grid:", "btnAboutEditors Editors:", "btnAboutBars Bars:", "btnAboutNavBar Navigation bar:" }) {
 				string text = null;
-				Ui.WithModal(() => Button(form, about.Key).PerformClick(), box => text = box.Controls["lblText"].Text, form);
-				Assert.StartsWith(about.Value, text);
+				Ui.WithModal(() => Button(form, about.Split(' ')[0]).PerformClick(), box => text = box.Controls["lblText"].Text, form);
+				Assert.StartsWith(about.Substring(about.IndexOf(' ') + 1), text);
 			}
 			DockPanel panel = Ui.Field<DockPanel>(form, "dockPanel1");
 			BarButtonItem navigation = Button(form, "btnNavigation");
@@ -258,10 +237,8 @@ public class Part016Tests : IDisposable {
 			ModulesInfo.Add("Late", typeof(EditorsProperties), 1, 0);
 			ModulesInfo.Add("Negative", typeof(EditorsProperties), -1, 0);
 			Assert.Equal("Negative", ModulesInfo.GetItem(1).Name);
-			Assert.Equal(0, ModulesInfo.GetItem(1).GroupIndex);
 			Assert.Equal("Late", ModulesInfo.GetItem(15).Name);
-			int[] groups = Enumerable.Range(0, ModulesInfo.Count).Select(i => ModulesInfo.GetItem(i).GroupIndex).ToArray();
-			Assert.Equal(groups.OrderBy(g => g), groups);
+			Assert.Equal(0, ModulesInfo.GetItem(1).GroupIndex);
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace DevExpress.XtraBars {
 	public enum BarDockStyle { None, Left, Top, Right, Bottom }
 
 	public class BarManager : Component, ISupportInitialize {
-		readonly Bars bars;
+		readonly Bars bars = new Bars();
 		readonly BarItems items;
 		readonly BarManagerCategoryCollection categories = new BarManagerCategoryCollection();
 		readonly BarDockControls dockControls = new BarDockControls();
@@ -27,7 +27,6 @@ namespace DevExpress.XtraBars {
 		static BarManager() { DevExpress.Utils.MonoKeyboard.Apply(); }
 
 		public BarManager() {
-			bars = new Bars(this);
 			items = new BarItems(this);
 			defaultController.Changed += delegate { ApplyPaintStyle(); };
 		}
@@ -121,15 +120,14 @@ namespace DevExpress.XtraBars {
 		readonly LinksPersistInfo linksPersistInfo;
 		readonly OptionsBar optionsBar = new OptionsBar();
 		ToolStrip strip;
-		string text;
 
 		public Bar() {
 			linksPersistInfo = new LinksPersistInfo(itemLinks);
 			itemLinks.Changed += delegate { if(strip != null) itemLinks.Fill(strip.Items, strip is MenuStrip); };
 		}
 
-		public BarManager Manager { get; internal set; }
 		public string BarName { get; set; }
+		public string Text { get; set; }
 		public int DockCol { get; set; }
 		public int DockRow { get; set; }
 		public BarDockStyle DockStyle { get; set; }
@@ -137,18 +135,10 @@ namespace DevExpress.XtraBars {
 		public BarItemLinks ItemLinks { get { return itemLinks; } }
 		public LinksPersistInfo LinksPersistInfo { get { return linksPersistInfo; } }
 
-		public string Text {
-			get { return text; }
-			set {
-				text = value;
-				if(strip != null) strip.Text = value;
-			}
-		}
-
 		internal ToolStrip CreateStrip(bool mainMenu) {
 			strip = mainMenu ? new MenuStrip() : new ToolStrip();
 			strip.Name = BarName;
-			strip.Text = text;
+			strip.Text = Text;
 			itemLinks.Fill(strip.Items, mainMenu);
 			return strip;
 		}
@@ -160,17 +150,7 @@ namespace DevExpress.XtraBars {
 		public bool UseWholeRow { get; set; }
 	}
 
-	public class Bars : Collection<Bar> {
-		readonly BarManager manager;
-		internal Bars(BarManager manager) { this.manager = manager; }
-		public void AddRange(Bar[] bars) {
-			foreach(Bar bar in bars) Add(bar);
-		}
-		protected override void InsertItem(int index, Bar bar) {
-			base.InsertItem(index, bar);
-			bar.Manager = manager;
-		}
-	}
+	public class Bars : List<Bar> { }
 
 	public class BarItems : Collection<BarItem> {
 		readonly BarManager manager;

@@ -22,7 +22,6 @@ namespace DevExpress.XtraBars.Docking {
 	public class DockManager : Component, ISupportInitialize {
 		readonly DockPanelCollection rootPanels;
 		readonly List<string> topZIndexControls = new List<string>();
-		object images;
 
 		public DockManager() { rootPanels = new DockPanelCollection(this); }
 
@@ -30,20 +29,7 @@ namespace DevExpress.XtraBars.Docking {
 		public ContainerControl Form { get; set; }
 		public DockPanelCollection RootPanels { get { return rootPanels; } }
 		public List<string> TopZIndexControls { get { return topZIndexControls; } }
-
-		/// <summary>The image list the panels' ImageIndex points into.</summary>
-		public object Images {
-			get { return images; }
-			set {
-				images = value;
-				foreach(DockPanel panel in rootPanels) panel.Invalidate();
-			}
-		}
-
-		internal Image GetImage(int index) {
-			ImageList list = images as ImageList;
-			return list != null && index >= 0 && index < list.Images.Count ? list.Images[index] : null;
-		}
+		public object Images { get; set; }
 
 		public void BeginInit() { }
 		public void EndInit() { }
@@ -65,7 +51,6 @@ namespace DevExpress.XtraBars.Docking {
 		const int CaptionHeight = 20;
 		DockVisibility visibility = DockVisibility.Visible;
 		DockingStyle dock = DockingStyle.Left;
-		int imageIndex = -1;
 
 		public DockPanel() {
 			SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
@@ -77,10 +62,7 @@ namespace DevExpress.XtraBars.Docking {
 		public DockManager DockManager { get; internal set; }
 		public Guid ID { get; set; }
 
-		public int ImageIndex {
-			get { return imageIndex; }
-			set { imageIndex = value; Invalidate(); }
-		}
+		public int ImageIndex { get; set; }
 
 		public new DockingStyle Dock {
 			get { return dock; }
@@ -121,13 +103,7 @@ namespace DevExpress.XtraBars.Docking {
 			base.OnPaint(e);
 			Rectangle caption = CaptionBounds;
 			e.Graphics.FillRectangle(SystemBrushes.ControlDark, caption);
-			int x = 4;
-			Image image = DockManager == null ? null : DockManager.GetImage(imageIndex);
-			if(image != null) {
-				e.Graphics.DrawImage(image, x, (CaptionHeight - image.Height) / 2);
-				x += image.Width + 4;
-			}
-			TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(x, 0, caption.Width - x - CaptionHeight, CaptionHeight), SystemColors.ControlLightLight, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+			TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(4, 0, caption.Width - 4 - CaptionHeight, CaptionHeight), SystemColors.ControlLightLight, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
 			Rectangle close = CloseButtonBounds;
 			using(Pen pen = new Pen(SystemColors.ControlLightLight, 2)) {
 				e.Graphics.DrawLine(pen, close.Left + 3, close.Top + 3, close.Right - 3, close.Bottom - 3);

@@ -91,10 +91,10 @@ namespace DevExpress.XtraGrid.Views.Base {
 		/// <summary>The captions of the view's visible columns, then each row's texts, in display order.</summary>
 		internal static List<string[]> GetTable(BaseView view) {
 			List<string[]> table = new List<string[]>();
-			ColumnView columnView = view as ColumnView;
-			List<GridColumn> columns = columnView == null ? new List<GridColumn>() : columnView.VisibleColumns.ToList();
+			ColumnView columnView = (ColumnView)view;
+			List<GridColumn> columns = columnView.VisibleColumns.ToList();
 			table.Add(columns.Select(c => c.Caption).ToArray());
-			for(int row = 0; columnView != null && row < columnView.DataRowCount; row++)
+			for(int row = 0; row < columnView.DataRowCount; row++)
 				table.Add(columns.Select(c => columnView.GetRowCellDisplayText(row, c)).ToArray());
 			return table;
 		}
