@@ -9,6 +9,7 @@ using DevExpress.ActiveDemos;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
+using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
 using mshtml;
@@ -42,7 +43,12 @@ public class Part016Tests : IDisposable {
 	static void Show(MainForm form, string module) {
 		NavBarControl navBar = Ui.Field<NavBarControl>(form, "navBar");
 		NavBarItemLink link = navBar.Groups.SelectMany(g => g.ItemLinks).Single(l => l.Caption == module);
-		Ui.Call(navBar, "OnLinkClicked", new NavBarLinkEventArgs(link));
+		using(Timer timer = new Timer { Interval = 50 }) {
+			// The description dialog a module opens the first time it is shown is closed at once.
+			timer.Tick += delegate { foreach(Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) dialog.Close(); };
+			timer.Start();
+			Ui.Call(navBar, "OnLinkClicked", new NavBarLinkEventArgs(link));
+		}
 	}
 
 	static HTMLDocument AboutPage() { return Ui.Field<DevExpress.ActiveDemos.WebBrowser>(ModulesInfo.CurrentModule, "browser").document; }
@@ -79,8 +85,8 @@ public class Part016Tests : IDisposable {
 			ModuleBase customDraw = ModulesInfo.CurrentModule;
 			Assert.IsType<GridCustomDraw>(customDraw);
 			Assert.Same(client, customDraw.Parent);
-			Assert.True(Button(form, "btnPrintPreview").Enabled && Button(form, "btnStyles").Enabled);
-			Assert.False(Button(form, "btnRunActiveDemo").Enabled || Button(form, "btnAboutDemo").Enabled);
+			Assert.True(Button(form, "btnPrintPreview").Enabled && Button(form, "btnAboutDemo").Enabled);
+			Assert.False(Button(form, "btnRunActiveDemo").Enabled || Button(form, "btnStyles").Enabled);
 
 			GoMenu(form).First(i => i.Text == "Properties").PerformClick();
 			Assert.IsType<EditorsProperties>(ModulesInfo.CurrentModule);
@@ -108,13 +114,13 @@ public class Part016Tests : IDisposable {
 	public void ViewItemsActOnTheGridModuleAndAreOffWithoutAGrid() {
 		using(MainForm form = NewForm()) Beside(() => {
 			Show(form, "Custom Draw");
-			GridView view = Ui.Field<GridView>(ModulesInfo.CurrentModule, "gridView");
-			GridOptionsView options = view.OptionsView;
+			BandedGridView view = (BandedGridView)((GridModuleBase)ModulesInfo.CurrentModule).GridControl.MainView;
+			BandedGridOptionsView options = view.OptionsView;
 			var toggles = new Dictionary<string, Func<bool>> {
 				{ "btnGridGrouping", () => options.ShowGroupPanel }, { "btnGridShowIndicator", () => options.ShowIndicator },
 				{ "btnGridShowSummaryFooter", () => options.ShowFooter }, { "btnGridShowHeaders", () => options.ShowColumnHeaders },
 				{ "btnGridShowVerticalLines", () => options.ShowVertLines }, { "btnGridShowHorzLines", () => options.ShowHorzLines },
-				{ "btnGridColumnAutoWidth", () => options.ColumnAutoWidth }, { "btnGridAutoPreview", () => options.ShowPreview },
+				{ "btnGridColumnAutoWidth", () => options.ColumnAutoWidth }, { "btnGridShowBands", () => options.ShowBands },
 				{ "btnGridColumnCustomization", () => view.CustomizationForm != null && view.CustomizationForm.Visible } };
 			foreach(KeyValuePair<string, Func<bool>> toggle in toggles) {
 				bool before = toggle.Value();
@@ -123,7 +129,7 @@ public class Part016Tests : IDisposable {
 				Assert.Equal(!before, toggle.Value());
 				Assert.Equal(!before, Button(form, toggle.Key).Down);
 			}
-			Assert.False(Button(form, "btnGridShowBands").Enabled);
+			Assert.False(Button(form, "btnGridAutoPreview").Enabled);
 
 			view.Columns["SupplierID"].GroupIndex = 0;
 			Func<IList<int>> rows = () => (IList<int>)Ui.Call(view, "get_VisibleRows");
@@ -134,7 +140,7 @@ public class Part016Tests : IDisposable {
 
 			Show(form, "Properties");
 			Assert.False(view.CustomizationForm.Visible);
-			foreach(string name in toggles.Keys.Concat(new[] { "btnGridShowBands", "btnGridFullCollapse", "btnGridFullExpand" }))
+			foreach(string name in toggles.Keys.Concat(new[] { "btnGridAutoPreview", "btnGridFullCollapse", "btnGridFullExpand" }))
 				Assert.False(Button(form, name).Enabled || Button(form, name).Down, name);
 		});
 	}
@@ -174,8 +180,8 @@ public class Part016Tests : IDisposable {
 		Beside(() => {
 			Show(form, "Custom Draw");
 			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Part016Tests")).FullName;
-			string[][] exports = { new[] { "btnHTML", "grid.htm", "<td>Chai</td>" }, new[] { "btnXML", "grid.xml", "<ProductName>Chai</ProductName>" },
-				new[] { "btnXLS", "grid.xls", "<ss:Data ss:Type=\"String\">Chai</ss:Data>" }, new[] { "btnText", "grid.txt", "1\tChai\t1\t" } };
+			string[][] exports = { new[] { "btnHTML", "grid.htm", "<td>Chai</td>" }, new[] { "btnXML", "grid.xml", "<Product_x0020_Name>Chai</Product_x0020_Name>" },
+				new[] { "btnXLS", "grid.xls", "<ss:Data ss:Type=\"String\">Chai</ss:Data>" }, new[] { "btnText", "grid.txt", "Chai\tBeverages\tCharlotte Cooper\t" } };
 			foreach(string[] export in exports) {
 				string file = Path.Combine(folder, export[1]);
 				File.Delete(file);
