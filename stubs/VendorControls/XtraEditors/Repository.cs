@@ -74,6 +74,15 @@ namespace DevExpress.XtraEditors.Repository {
 			style.DrawString(graphics, text, bounds);
 		}
 
+		/// <summary>A new editor of this item's kind (RepositoryItemSpinEdit: SpinEdit, RepositoryItemComboBox: ComboBoxEdit) with this item as its Properties.</summary>
+		internal BaseEdit CreateEditor() {
+			string kind = "DevExpress.XtraEditors." + GetType().Name.Substring("RepositoryItem".Length);
+			Type type = GetType().Assembly.GetType(kind) ?? GetType().Assembly.GetType(kind + "Edit");
+			BaseEdit editor = (BaseEdit)Activator.CreateInstance(type);
+			editor.SetProperties(this);
+			return editor;
+		}
+
 		public override string ToString() { return GetType().Name; }
 	}
 

@@ -76,6 +76,15 @@ namespace DevExpress.XtraGrid.Columns {
 			}
 		}
 
+		/// <summary>The width the column is drawn at: Width, or as the view fits it to its own width.</summary>
+		public int VisibleWidth {
+			get {
+				Views.Grid.GridView grid = view as Views.Grid.GridView;
+				int drawn = grid != null ? grid.ViewInfo.GetColumnBounds(this).Width : 0;
+				return drawn > 0 ? drawn : width;
+			}
+		}
+
 		public FormatInfo DisplayFormat { get { return displayFormat; } }
 
 		public int GroupIndex {

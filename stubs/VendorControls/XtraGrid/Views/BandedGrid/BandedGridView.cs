@@ -1,6 +1,7 @@
 // Stand-in for the vendor control library's banded grid views: a grid view whose columns sit
 // in bands, each band's header drawn above its columns while OptionsView.ShowBands is on; in the
-// advanced banded view a band's columns lie in lines (their RowIndex).
+// advanced banded view a band's columns lie in lines (their RowIndex). Bands fixed on the left come
+// first and stay while the others scroll sideways.
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,6 +10,10 @@ using System.Linq;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid.Columns {
+	public enum FixedStyle { None, Left }
+}
 
 namespace DevExpress.XtraGrid.Views.BandedGrid {
 	public class BandedGridView : GridView {
@@ -26,9 +31,14 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 
 		protected override GridColumn CreateColumn() { return new BandedGridColumn(); }
 
-		/// <summary>Band by band, each band's visible columns that are not grouped.</summary>
+		/// <summary>Band by band, the fixed ones first, each band's visible columns that are not grouped.</summary>
 		internal override List<GridColumn> GetHeaderColumns() {
-			return bands.Cast<GridBand>().SelectMany(b => b.Columns.Cast<GridColumn>().Where(c => c.VisibleIndex >= 0 && c.GroupIndex < 0).OrderBy(c => c.VisibleIndex)).ToList();
+			return bands.Cast<GridBand>().OrderBy(b => b.Fixed == FixedStyle.Left ? 0 : 1).SelectMany(b => b.Columns.Cast<GridColumn>().Where(c => c.VisibleIndex >= 0 && c.GroupIndex < 0).OrderBy(c => c.VisibleIndex)).ToList();
+		}
+
+		internal override bool IsFixed(GridColumn column) {
+			BandedGridColumn banded = column as BandedGridColumn;
+			return banded != null && banded.OwnerBand != null && banded.OwnerBand.Fixed == FixedStyle.Left;
 		}
 
 		internal override bool ShowBandPanel { get { return OptionsView.ShowBands && bands.Count > 0; } }
@@ -91,6 +101,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 
 	public class GridBand {
 		internal BandedGridView View;
+		FixedStyle fixedStyle;
 
 		public GridBand() { Columns = new GridBandColumnCollection(this); }
 
@@ -98,6 +109,15 @@ namespace DevExpress.XtraGrid.Views.BandedGrid {
 		public string Caption { get; set; }
 		/// <summary>Kept for the code that sets it; a band is as wide as its columns.</summary>
 		public int Width { get; set; }
+
+		/// <summary>Left keeps the band at the left while the other bands scroll sideways.</summary>
+		public FixedStyle Fixed {
+			get { return fixedStyle; }
+			set {
+				fixedStyle = value;
+				if(View != null) View.LayoutChanged();
+			}
+		}
 
 		public GridBandColumnCollection Columns { get; private set; }
 

@@ -13,7 +13,7 @@ using DevExpress.Data;
 using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Base {
-	public abstract class ColumnView : BaseView {
+	public abstract partial class ColumnView : BaseView {
 		readonly GridColumnCollection columns;
 		readonly List<int> rows = new List<int>();
 		IList list;
@@ -29,7 +29,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 		/// <summary>The focused row: a data row (0 and up) or a group row (-1 and down).</summary>
 		public int FocusedRowHandle {
 			get { return focusedRowHandle; }
-			set { focusedRowHandle = value; LayoutChanged(); }
+			set { focusedRowHandle = value; OnFocusedRowChanged(); LayoutChanged(); }
 		}
 
 		public virtual GridColumn FocusedColumn {
@@ -49,7 +49,7 @@ namespace DevExpress.XtraGrid.Views.Base {
 		internal override void OnDataSourceChanged() {
 			if(bindingList != null) bindingList.ListChanged -= new ListChangedEventHandler(OnListChanged);
 			object source = DetailSource ?? (GridControl != null ? GridControl.DataSource : null);
-			list = source == null ? null : ListBindingHelper.GetList(source) as IList;
+			list = source == null ? null : GetList(source) as IList;
 			properties = list != null ? ListBindingHelper.GetListItemProperties(list) : null;
 			bindingList = list as IBindingList;
 			if(bindingList != null) bindingList.ListChanged += new ListChangedEventHandler(OnListChanged);
@@ -172,12 +172,13 @@ namespace DevExpress.XtraGrid.Views.Base {
 				rows.Sort(delegate(int a, int b) {
 					for(int i = 0; i < order.Count; i++) {
 						if(keys[i] == null) continue;
-						int result = CompareValues(keys[i].GetValue(list[a]), keys[i].GetValue(list[b]));
+						int result = CompareValues(GetSortValue(keys[i], a), GetSortValue(keys[i], b));
 						if(result != 0) return order[i].SortOrder == ColumnSortOrder.Descending ? -result : result;
 					}
 					return a.CompareTo(b);
 				});
 			}
+			sortValues.Clear();
 			OnRowsChanged();
 			LayoutChanged();
 		}

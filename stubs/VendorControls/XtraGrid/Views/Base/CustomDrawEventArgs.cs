@@ -90,6 +90,8 @@ namespace DevExpress.XtraGrid.Views.Grid {
 	public class IndicatorObjectInfoArgs : ObjectInfoArgs {
 		/// <summary>The indicator's glyph: 0 for the focused row, -1 for none.</summary>
 		public int ImageIndex { get; set; }
+		/// <summary>Text drawn in the indicator, e.g. the row's number; null for none.</summary>
+		public string DisplayText { get; set; }
 	}
 
 	public class RowIndicatorCustomDrawEventArgs : RowObjectCustomDrawEventArgs {

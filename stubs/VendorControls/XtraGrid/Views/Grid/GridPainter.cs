@@ -37,13 +37,20 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 		public virtual void Draw(Graphics g, GridViewInfo info) {
 			view.GetStyle("Empty").FillRectangle(g, info.Bounds);
 			if(!info.GroupPanelBounds.IsEmpty) DrawGroupPanel(g, info);
-			foreach(KeyValuePair<GridBand, Rectangle> band in info.Bands) DrawBandHeader(g, band.Key, band.Value);
+			foreach(KeyValuePair<GridBand, Rectangle> band in info.Bands) {
+				Region bandClip = ClipScrolled(g, info, band.Key.Columns[0]);
+				DrawBandHeader(g, band.Key, band.Value);
+				g.Clip = bandClip;
+			}
 			if(!info.HeaderBounds.IsEmpty) {
-				if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(info.Bounds.X, info.HeaderBounds.Y, GridViewInfo.IndicatorWidth, info.HeaderBounds.Height), int.MinValue);
+				if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(info.Bounds.X, info.HeaderBounds.Y, info.IndicatorWidth, info.HeaderBounds.Height), int.MinValue);
 				Rectangle indent = new Rectangle(info.IndentLeft, info.HeaderBounds.Y, info.ColumnsLeft - info.IndentLeft, info.HeaderBounds.Height);
 				if(indent.Width > 0) DrawColumnHeader(g, null, indent, ObjectState.Normal);
-				foreach(KeyValuePair<GridColumn, Rectangle> column in info.Columns)
+				foreach(KeyValuePair<GridColumn, Rectangle> column in info.Columns) {
+					Region headerClip = ClipScrolled(g, info, column.Key);
 					DrawColumnHeader(g, column.Key, column.Value, column.Key == view.PressedColumn && view.DragColumn == null ? ObjectState.Pressed : ObjectState.Normal);
+					g.Clip = headerClip;
+				}
 			}
 			Region clip = g.Clip;
 			g.SetClip(info.RowsBounds, System.Drawing.Drawing2D.CombineMode.Intersect);
@@ -52,6 +59,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 				else DrawRow(g, info, row.Key, row.Value);
 			}
 			g.Clip = clip;
+			if(info.FixedRight > info.ColumnsLeft && info.FixedRight < info.ColumnsRight) g.FillRectangle(SystemBrushes.ControlDark, info.FixedRight - 1, info.HeaderBounds.Y, 2, info.RowsBounds.Bottom - info.HeaderBounds.Y);
 			if(!info.FooterBounds.IsEmpty) DrawFooter(g, info);
 			if(!info.FilterPanelBounds.IsEmpty) DrawFilterPanel(g, info);
 			if(view.DragColumn != null) {
@@ -103,6 +111,13 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 
 		const int GlyphWidth = 15;
 
+		/// <summary>Cuts the drawing of a column that scrolls sideways off left of FixedRight; returns the clip to put back.</summary>
+		Region ClipScrolled(Graphics g, GridViewInfo info, GridColumn column) {
+			Region clip = g.Clip;
+			if(info.FixedRight > info.ColumnsLeft && !view.IsFixed(column)) g.SetClip(Rectangle.FromLTRB(info.FixedRight, info.Bounds.Top, info.Bounds.Right, info.Bounds.Bottom), System.Drawing.Drawing2D.CombineMode.Intersect);
+			return clip;
+		}
+
 		/// <summary>A row's indicator, int.MinValue for the header's: a button, with an arrow for the focused row.</summary>
 		protected virtual void DrawIndicatorCell(Graphics g, Rectangle bounds, int rowHandle) {
 			IndicatorObjectInfoArgs info = NewInfo(new IndicatorObjectInfoArgs { ImageIndex = rowHandle == view.FocusedRowHandle ? 0 : -1 }, g, bounds, view.GetStyle("HeaderPanel"), ObjectState.Normal);
@@ -117,7 +132,9 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 
 			public override void DrawObject(ObjectInfoArgs e) {
 				base.DrawObject(e);
-				if(((IndicatorObjectInfoArgs)e).ImageIndex != 0) return;
+				string text = ((IndicatorObjectInfoArgs)e).DisplayText;
+				if(text != null) TextRenderer.DrawText(e.Cache.Graphics, text, e.Style.Font, e.Bounds, e.Style.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+				if(((IndicatorObjectInfoArgs)e).ImageIndex != 0 || text != null) return;
 				int x = e.Bounds.X + e.Bounds.Width / 2 - 2, y = e.Bounds.Y + e.Bounds.Height / 2;
 				using(Brush brush = new SolidBrush(e.Style.ForeColor)) e.Cache.Graphics.FillPolygon(brush, new[] { new Point(x, y - 4), new Point(x + 4, y), new Point(x, y + 4) });
 			}
@@ -125,8 +142,8 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 
 		/// <summary>A data row: indicator, group indents, detail button, a cell per column, the preview line, the grid lines and the open detail.</summary>
 		protected virtual void DrawRow(Graphics g, GridViewInfo info, int rowHandle, Rectangle bounds) {
-			bounds.Height = info.DataRowHeight;
-			if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(bounds.X, bounds.Y, GridViewInfo.IndicatorWidth, bounds.Height), rowHandle);
+			bounds.Height = info.GetDataRowHeight(rowHandle);
+			if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(bounds.X, bounds.Y, info.IndicatorWidth, bounds.Height), rowHandle);
 			for(int level = 0; level < info.GroupCount; level++)
 				view.GetGroupLevelStyle(level).FillRectangle(g, new Rectangle(info.IndentLeft + level * GridViewInfo.GroupIndent, bounds.Y, GridViewInfo.GroupIndent, bounds.Height));
 			Rectangle row = new Rectangle(info.ColumnsLeft, bounds.Y, info.ColumnsRight - info.ColumnsLeft, bounds.Height);
@@ -139,12 +156,15 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 			}
 			using(Pen vertLine = new Pen(view.GetStyle("VertLine").BackColor)) {
 				foreach(KeyValuePair<GridColumn, Rectangle> column in info.Columns) {
-					Rectangle cell = info.GetCellBounds(column.Key, bounds.Y);
+					Rectangle cell = info.GetCellBounds(column.Key, bounds.Y, info.GetLineHeight(rowHandle));
+					Region clip = ClipScrolled(g, info, column.Key);
 					DrawCell(g, rowHandle, column.Key, cell);
 					if(view.OptionsView.ShowVertLines) g.DrawLine(vertLine, cell.Right - 1, cell.Y, cell.Right - 1, cell.Bottom - 1);
+					g.Clip = clip;
 				}
 			}
-			if(info.PreviewHeight > 0) DrawRowPreview(g, rowHandle, new Rectangle(row.X, row.Bottom - info.PreviewHeight, row.Width, info.PreviewHeight));
+			int preview = info.GetPreviewHeight(rowHandle);
+			if(preview > 0) DrawRowPreview(g, rowHandle, new Rectangle(row.X, row.Bottom - preview, row.Width, preview));
 			if(view.OptionsView.ShowHorzLines) {
 				using(Pen horzLine = new Pen(view.GetStyle("HorzLine").BackColor)) g.DrawLine(horzLine, row.X, row.Bottom - 1, row.Right - 1, row.Bottom - 1);
 			}
@@ -175,13 +195,16 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 			ViewStyleEx style = view.GetStyle("Preview");
 			style.FillRectangle(g, bounds);
 			object value = view.GetRowCellValue(rowHandle, view.PreviewFieldName);
-			style.DrawString(g, value == null ? "" : value.ToString(), new Rectangle(bounds.X + 16, bounds.Y, bounds.Width - 16, bounds.Height));
+			Rectangle text = new Rectangle(bounds.X + GridViewInfo.PreviewIndent, bounds.Y, bounds.Width - GridViewInfo.PreviewIndent, bounds.Height);
+			if(view.OptionsView.AutoCalcPreviewLineCount) {
+				using(StringFormat format = new StringFormat()) style.DrawString(g, value == null ? "" : value.ToString(), text, format);
+			} else style.DrawString(g, value == null ? "" : value.ToString(), text);
 		}
 
 		/// <summary>A group row: its level's indents, then from its level on an expand button and "Caption: value (summaries)".</summary>
 		protected virtual void DrawGroupRow(Graphics g, GridViewInfo info, int rowHandle, Rectangle bounds) {
 			GroupRow group = view.GetGroupRow(rowHandle);
-			if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(bounds.X, bounds.Y, GridViewInfo.IndicatorWidth, bounds.Height), rowHandle);
+			if(view.OptionsView.ShowIndicator) DrawIndicatorCell(g, new Rectangle(bounds.X, bounds.Y, info.IndicatorWidth, bounds.Height), rowHandle);
 			int left = info.IndentLeft + group.Level * GridViewInfo.GroupIndent;
 			for(int level = 0; level < group.Level; level++)
 				view.GetGroupLevelStyle(level).FillRectangle(g, new Rectangle(info.IndentLeft + level * GridViewInfo.GroupIndent, bounds.Y, GridViewInfo.GroupIndent, bounds.Height));
@@ -205,7 +228,9 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing {
 			foreach(KeyValuePair<GridColumn, Rectangle> column in info.Columns) {
 				string text = view.GetFooterText(column.Key);
 				Rectangle cell = info.GetCellBounds(column.Key, info.FooterBounds.Y + 3);
+				Region clip = ClipScrolled(g, info, column.Key);
 				if(text != null) DrawFooterCell(g, column.Key, new Rectangle(cell.X + 1, cell.Y, cell.Width - 2, cell.Height), text);
+				g.Clip = clip;
 			}
 		}
 

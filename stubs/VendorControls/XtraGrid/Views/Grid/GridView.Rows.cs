@@ -121,13 +121,17 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		bool OnRowMouseDown(int rowHandle, MouseEventArgs e) {
 			BaseView detail = viewInfo.Details.FirstOrDefault(d => d.Value.Contains(e.Location)).Key;
 			Rectangle row = viewInfo.Rows.First(r => r.Key == rowHandle).Value;
-			GridColumn column = viewInfo.Columns.Select(c => c.Key).FirstOrDefault(c => viewInfo.GetCellBounds(c, row.Y).Contains(e.Location));
-			bool master = rowHandle >= 0 && IsMasterView && e.X < viewInfo.ColumnsLeft && e.X >= viewInfo.ColumnsLeft - GridViewInfo.GroupIndent && e.Y < row.Y + viewInfo.DataRowHeight;
+			GridColumn column = rowHandle < 0 ? null : viewInfo.Columns.Select(c => c.Key).FirstOrDefault(c => viewInfo.GetCellBounds(c, row.Y, viewInfo.GetLineHeight(rowHandle)).Contains(e.Location));
+			bool master = rowHandle >= 0 && IsMasterView && e.X < viewInfo.ColumnsLeft && e.X >= viewInfo.ColumnsLeft - GridViewInfo.GroupIndent && e.Y < row.Y + viewInfo.GetDataRowHeight(rowHandle);
+			bool focusedCell = rowHandle == FocusedRowHandle && column == FocusedColumn && GridControl.KeyboardFocusView == this;
 			FocusedRowHandle = rowHandle;
 			GridControl.KeyboardFocusView = this;
 			if(detail != null) detail.OnMouseDown(e);
 			else if(master) SetMasterRowExpanded(rowHandle, GetDetailView(rowHandle) == null);
-			else if(column != null) FocusedColumn = column;
+			else if(column != null) {
+				FocusedColumn = column;
+				if(focusedCell) ShowEditor(e);
+			}
 			return rowHandle >= 0;
 		}
 	}

@@ -163,7 +163,10 @@ namespace DevExpress.XtraGrid.Views.Grid {
 
 		internal override int WheelStep { get { return 3; } }
 
-		internal override void CalcViewInfo(Rectangle bounds) { viewInfo.Calc(bounds); }
+		internal override void CalcViewInfo(Rectangle bounds) {
+			viewInfo.Calc(bounds);
+			UpdateEditorBounds();
+		}
 
 		internal override void Draw(Graphics graphics) { painter.Draw(graphics, viewInfo); }
 
@@ -253,7 +256,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 	[System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
 	public class GridOptionsView {
 		readonly GridView view;
-		bool showGroupPanel = true, showIndicator = true, showFooter, showColumnHeaders = true, showVertLines = true, showHorzLines = true, columnAutoWidth = true, showPreview;
+		bool showGroupPanel = true, showIndicator = true, showFooter, showColumnHeaders = true, showVertLines = true, showHorzLines = true, columnAutoWidth = true, showPreview, autoCalcPreviewLineCount;
 
 		public GridOptionsView(GridView view) { this.view = view; }
 
@@ -271,6 +274,8 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		/// <summary>True fits the columns to the view's width; false keeps their widths and scrolls.</summary>
 		public bool ColumnAutoWidth { get { return columnAutoWidth; } set { Set(ref columnAutoWidth, value); } }
 		public bool ShowPreview { get { return showPreview; } set { Set(ref showPreview, value); } }
+		/// <summary>True makes each preview as tall as its text wrapped; false gives it one line.</summary>
+		public bool AutoCalcPreviewLineCount { get { return autoCalcPreviewLineCount; } set { Set(ref autoCalcPreviewLineCount, value); } }
 	}
 
 	internal class GroupRow {

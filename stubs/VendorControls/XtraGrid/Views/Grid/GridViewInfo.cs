@@ -12,8 +12,9 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 	public class GridViewInfo {
-		public const int GroupIndent = 16, IndicatorWidth = 14;
+		public const int GroupIndent = 16;
 		readonly GridView view;
+		readonly Dictionary<int, Point> rowHeights = new Dictionary<int, Point>();
 		int[] lines;
 
 		public GridViewInfo(GridView view) {
@@ -44,6 +45,10 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 		public int RowHeight { get; private set; }
 		public int PreviewHeight { get; private set; }
 		public int HeaderHeight { get; private set; }
+		/// <summary>The indicator's width: the view's IndicatorWidth, else 14; 0 when it is hidden.</summary>
+		public int IndicatorWidth { get; private set; }
+		/// <summary>Where the columns that scroll sideways show from: right of the fixed columns.</summary>
+		public int FixedRight { get; private set; }
 		public int GroupCount { get; private set; }
 		public int IndentLeft { get; private set; }
 		/// <summary>Where the first column starts, and where the last one ends.</summary>
@@ -56,6 +61,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 			RowHeight = view.GetStyle("Row").Font.Height + 6;
 			PreviewHeight = options.ShowPreview && view.PreviewFieldName.Length > 0 ? view.GetStyle("Preview").Font.Height + 4 : 0;
 			HeaderHeight = view.GetStyle("HeaderPanel").Font.Height + 8;
+			IndicatorWidth = !options.ShowIndicator ? 0 : view.IndicatorWidth > 0 ? view.IndicatorWidth : 14;
+			rowHeights.Clear();
 			GroupCount = view.GroupedColumns.Count();
 			List<GridColumn> columns = view.GetHeaderColumns();
 			int[] left = new int[columns.Count], width = new int[columns.Count];
@@ -95,45 +102,77 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 		/// <summary>Lays the header columns out, placed by the view: stretched to the width with ColumnAutoWidth, else at their widths and scrolled; a master view's rows have their detail button first.</summary>
 		void CalcColumns(List<GridColumn> columns, int[] lefts, int[] widths, int total) {
 			Columns.Clear();
-			int indicator = view.OptionsView.ShowIndicator ? IndicatorWidth : 0;
-			int left = Bounds.X + indicator + GroupCount * GroupIndent + (view.IsMasterView ? GroupIndent : 0);
+			int left = Bounds.X + IndicatorWidth + GroupCount * GroupIndent + (view.IsMasterView ? GroupIndent : 0), fixedWidth = 0;
+			for(int i = 0; i < columns.Count; i++)
+				if(view.IsFixed(columns[i])) fixedWidth = Math.Max(fixedWidth, lefts[i] + widths[i]);
 			int available = Math.Max(0, Bounds.Right - left);
 			bool autoWidth = view.OptionsView.ColumnAutoWidth;
 			view.HScrollRange = autoWidth ? 0 : total + left - Bounds.X;
 			view.HScrollPage = Bounds.Width;
 			view.LeftPosition = Math.Min(view.LeftPosition, Math.Max(0, view.HScrollRange - view.HScrollPage));
-			IndentLeft = Bounds.X + indicator - (autoWidth ? 0 : view.LeftPosition);
-			ColumnsLeft = left - (autoWidth ? 0 : view.LeftPosition);
+			int scroll = autoWidth ? 0 : view.LeftPosition, indentScroll = fixedWidth > 0 ? 0 : scroll;
+			IndentLeft = Bounds.X + IndicatorWidth - indentScroll;
+			ColumnsLeft = left - indentScroll;
+			FixedRight = left + fixedWidth;
 			for(int i = 0; i < columns.Count; i++) {
-				int x = lefts[i], right = lefts[i] + widths[i];
+				int x = lefts[i] - (fixedWidth > 0 && !view.IsFixed(columns[i]) ? scroll : 0), right = x + widths[i];
 				if(autoWidth && total > 0) {
 					x = x * available / total;
 					right = right * available / total;
 				}
 				Columns.Add(new KeyValuePair<GridColumn, Rectangle>(columns[i], new Rectangle(ColumnsLeft + x, HeaderBounds.Y + lines[i] * HeaderHeight, right - x, HeaderHeight)));
 			}
-			ColumnsRight = ColumnsLeft + (autoWidth && total > 0 ? available : total);
+			ColumnsRight = ColumnsLeft + (autoWidth && total > 0 ? available : total) - (fixedWidth > 0 ? scroll : 0);
 		}
 
 		/// <summary>A column's cell in the row whose top is rowTop: under its header, in its line.</summary>
-		public Rectangle GetCellBounds(GridColumn column, int rowTop) {
+		public Rectangle GetCellBounds(GridColumn column, int rowTop) { return GetCellBounds(column, rowTop, RowHeight); }
+
+		/// <summary>A column's cell in a row whose cells are lineHeight high (see GetLineHeight).</summary>
+		public Rectangle GetCellBounds(GridColumn column, int rowTop, int lineHeight) {
 			int index = Columns.FindIndex(c => c.Key == column);
 			Rectangle header = Columns[index].Value;
-			return new Rectangle(header.X, rowTop + lines[index] * RowHeight, header.Width, RowHeight);
+			return new Rectangle(header.X, rowTop + lines[index] * lineHeight, header.Width, lineHeight);
 		}
 
-		/// <summary>The height of a data row's cells and preview, without its detail.</summary>
+		/// <summary>The height of a data row's cells and preview, without its detail, before the view's CalcRowHeight event.</summary>
 		public int DataRowHeight { get { return RowHeight * LineCount + PreviewHeight; } }
+
+		/// <summary>A data row's cell height as the view's CalcRowHeight handler sets it (X), and its preview's height (Y): one line, or its wrapped text with AutoCalcPreviewLineCount; only rows laid out are measured.</summary>
+		Point GetRowHeights(int rowHandle) {
+			Point heights;
+			if(rowHeights.TryGetValue(rowHandle, out heights)) return heights;
+			heights = new Point(view.GetRowHeight(rowHandle, RowHeight), PreviewHeight);
+			if(PreviewHeight > 0 && view.OptionsView.AutoCalcPreviewLineCount)
+				heights.Y = Math.Max(PreviewHeight, TextRenderer.MeasureText(Convert.ToString(view.GetRowCellValue(rowHandle, view.PreviewFieldName)), view.GetStyle("Preview").Font, new Size(ColumnsRight - ColumnsLeft - PreviewIndent, 0), TextFormatFlags.WordBreak).Height + 4);
+			rowHeights[rowHandle] = heights;
+			return heights;
+		}
+
+		/// <summary>How far a preview's text is indented.</summary>
+		public const int PreviewIndent = 16;
+
+		/// <summary>A group row's height, or a data row's without its detail.</summary>
+		int GetHeight(int rowHandle) { return rowHandle < 0 ? RowHeight : GetDataRowHeight(rowHandle); }
+
+		public int GetLineHeight(int rowHandle) { return GetRowHeights(rowHandle).X; }
+
+		public int GetPreviewHeight(int rowHandle) { return GetRowHeights(rowHandle).Y; }
+
+		/// <summary>The height of a data row's cells and preview, without its detail.</summary>
+		public int GetDataRowHeight(int rowHandle) { return GetLineHeight(rowHandle) * LineCount + GetPreviewHeight(rowHandle); }
 
 		void CalcRows() {
 			Rows.Clear();
 			Details.Clear();
 			IList<int> rows = view.VisibleRows;
 			view.VScrollRange = rows.Count;
-			view.VScrollPage = Math.Max(1, RowsBounds.Height / DataRowHeight);
+			int first = rows.Count;
+			for(int height = 0; first > 0 && height + GetHeight(rows[first - 1]) <= RowsBounds.Height; first--) height += GetHeight(rows[first - 1]);
+			view.VScrollPage = Math.Max(1, rows.Count - first);
 			view.TopPosition = Math.Min(view.TopPosition, Math.Max(0, rows.Count - view.VScrollPage));
 			for(int i = view.TopPosition, y = RowsBounds.Y; i < rows.Count && y < RowsBounds.Bottom; i++) {
-				int height = rows[i] < 0 ? RowHeight : DataRowHeight;
+				int height = GetHeight(rows[i]);
 				BaseView detail = rows[i] < 0 ? null : view.GetDetailView(rows[i]);
 				if(detail != null) {
 					Rectangle bounds = new Rectangle(ColumnsLeft, y + height, Bounds.Right - ColumnsLeft, 0);
