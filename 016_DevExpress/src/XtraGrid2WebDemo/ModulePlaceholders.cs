@@ -11,7 +11,6 @@ namespace XtraGrid2WebDemo {
 	public class AlphaBlending : ModuleBase { }
 	public class GridViews : ModuleBase { }
 	public class EditorsBindingSimple : ModuleBase { }
-	public class EditorsBinding : ModuleBase { }
 	public class EditorsProperties : ModuleBase { }
 	public class GridTetris : ModuleBase { }
 }
