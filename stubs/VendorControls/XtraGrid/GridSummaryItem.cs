@@ -1,5 +1,6 @@
 // Stand-in for the vendor control library's grid summaries: what a footer cell or a group row
-// computes over its rows (count, sum, average, minimum, maximum) and the text it shows.
+// computes over its rows (count, sum, average, minimum, maximum, or what the view's custom-summary
+// handler gives) and the text it shows.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -36,6 +37,7 @@ namespace DevExpress.XtraGrid {
 
 		/// <summary>The result over data rows first to first + count - 1 of the view, in the field given.</summary>
 		internal object Calculate(ColumnView view, string field, int first, int count) {
+			if(SummaryType == SummaryItemType.Custom) return ((Views.Grid.GridView)view).CalculateCustomSummary(this, field, first, count);
 			int values = 0;
 			decimal sum = 0;
 			object min = null, max = null;

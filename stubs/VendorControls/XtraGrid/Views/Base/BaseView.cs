@@ -107,6 +107,12 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 		internal abstract void Draw(Graphics graphics);
 
+		/// <summary>The height the view needs to show all its rows as a detail as wide as the bounds.</summary>
+		internal virtual int CalcDetailHeight(Rectangle bounds) {
+			CalcViewInfo(bounds);
+			return VScrollRange;
+		}
+
 		internal virtual void OnMouseDown(MouseEventArgs e) { }
 		internal virtual void OnMouseMove(MouseEventArgs e) { }
 		internal virtual void OnMouseUp(MouseEventArgs e) { }

@@ -162,13 +162,28 @@ namespace DevExpress.XtraGrid.Views.Base {
 
 		internal virtual void OnColumnsChanged() { }
 
+		/// <summary>Reads the data source's rows again.</summary>
+		public void RefreshData() { RefreshRows(); }
+
+		/// <summary>The data source's object shown in a data row; null for none.</summary>
+		public object GetRow(int rowHandle) { return rowHandle >= 0 && rowHandle < rows.Count ? list[rows[rowHandle]] : null; }
+
+		/// <summary>The rows that pass the filters, in the grouped and sorted columns' order; a list that sorts itself (IXtraSortableEx) is handed those columns and keeps its order.</summary>
 		internal void RefreshRows() {
+			List<GridColumn> order = GroupedColumns.Concat(columns.Cast<GridColumn>().Where(c => c.GroupIndex < 0 && c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex)).ToList();
+			List<PropertyDescriptor> keys = order.Select(c => properties == null ? null : properties.Find(c.FieldName, true)).ToList();
+			IXtraSortableEx sortable = list as IXtraSortableEx;
+			bool listSorts = sortable != null && sortable.SupportsSorting;
+			if(listSorts && order.Count > 0) {
+				SortColumnInfoCollection sort = new SortColumnInfoCollection();
+				for(int i = 0; i < order.Count; i++)
+					if(keys[i] != null && sortable.CanSortColumn(keys[i])) sort.Add(new SortColumnInfo(keys[i], order[i].SortOrder));
+				sortable.SortCollection = sort;
+			}
 			rows.Clear();
 			for(int i = 0; list != null && i < list.Count; i++)
 				if(FitsFilters(list[i])) rows.Add(i);
-			List<GridColumn> order = GroupedColumns.Concat(columns.Cast<GridColumn>().Where(c => c.GroupIndex < 0 && c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex)).ToList();
-			List<PropertyDescriptor> keys = order.Select(c => properties == null ? null : properties.Find(c.FieldName, true)).ToList();
-			if(order.Count > 0) {
+			if(order.Count > 0 && !listSorts) {
 				rows.Sort(delegate(int a, int b) {
 					for(int i = 0; i < order.Count; i++) {
 						if(keys[i] == null) continue;

@@ -78,6 +78,13 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			LayoutChanged();
 		}
 
+		/// <summary>As a detail: laid out tall enough for all its rows, the height down to the last one, with the footer and filter panel.</summary>
+		internal override int CalcDetailHeight(Rectangle bounds) {
+			viewInfo.Calc(new Rectangle(bounds.X, bounds.Y, bounds.Width, 10000));
+			int bottom = viewInfo.Rows.Count > 0 ? viewInfo.Rows.Last().Value.Bottom : viewInfo.RowsBounds.Y;
+			return bottom - bounds.Y + viewInfo.FooterBounds.Height + viewInfo.FilterPanelBounds.Height;
+		}
+
 		internal BaseView GetDetailView(int rowHandle) {
 			BaseView detail;
 			details.TryGetValue(GetDataSourceRowIndex(rowHandle), out detail);

@@ -173,6 +173,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 		internal Point DragPoint { get; private set; }
 
 		internal override void OnMouseDown(MouseEventArgs e) {
+			if(e.Button == MouseButtons.Right) ShowSummaryMenu(e.Location);
 			if(e.Button != MouseButtons.Left) return;
 			GridColumn column;
 			int rowHandle = viewInfo.CalcHitInfo(e.Location, out column);

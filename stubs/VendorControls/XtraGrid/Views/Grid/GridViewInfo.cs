@@ -137,8 +137,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo {
 				BaseView detail = rows[i] < 0 ? null : view.GetDetailView(rows[i]);
 				if(detail != null) {
 					Rectangle bounds = new Rectangle(ColumnsLeft, y + height, Bounds.Right - ColumnsLeft, 0);
-					detail.CalcViewInfo(bounds);
-					bounds.Height = detail.VScrollRange;
+					bounds.Height = detail.CalcDetailHeight(bounds);
 					detail.CalcViewInfo(bounds);
 					Details.Add(new KeyValuePair<BaseView, Rectangle>(detail, bounds));
 					height += bounds.Height;
