@@ -3,20 +3,13 @@ using DevExpress.ActiveDemos;
 // Placeholders for the sixteen modules that RegisterModules registers but the first commit does
 // not hold, just enough to build and be listed; issues 14 and 15 replace them with the modules.
 namespace XtraGrid2WebDemo {
-	public class GridMasterDetail : ModuleBase { }
 	public class Grid100000Records : ModuleBase { }
 	public class GridFixedBands : ModuleBase { }
-	public class GridFolder : ModuleBase { }
 	public class GridEditors : ModuleBase { }
 	public class GridSheet : ModuleBase { }
 	public class GridRowHeight : ModuleBase { }
 	public class GridAutoPreview : ModuleBase { }
-	public class GridSummaries : ModuleBase { }
-	public class GridCustomSummaries : ModuleBase { }
-	public class AlphaBlending : ModuleBase { }
-	public class GridViews : ModuleBase { }
 	public class EditorsBindingSimple : ModuleBase { }
 	public class EditorsBinding : ModuleBase { }
 	public class EditorsProperties : ModuleBase { }
-	public class GridTetris : ModuleBase { }
 }
