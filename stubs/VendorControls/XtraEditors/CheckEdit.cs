@@ -1,9 +1,13 @@
 // Stand-in for the vendor control library's check editor: a check box with a caption whose
-// EditValue is true or false; in a grid cell it paints the check box alone.
+// EditValue is true or false; in a grid cell it paints the check box alone. Drawn as a radio
+// button in the Radio check style; check editors of one parent with the same radio group index
+// are a radio group: checking one unchecks the others.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors {
@@ -27,6 +31,12 @@ namespace DevExpress.XtraEditors {
 		}
 
 		protected override void OnEditValueChanged() {
+			if(Checked && Properties.RadioGroupIndex >= 0 && Parent != null) {
+				foreach(Control control in Parent.Controls) {
+					CheckEdit other = control as CheckEdit;
+					if(other != null && other != this && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex) other.Checked = false;
+				}
+			}
 			base.OnEditValueChanged();
 			if(CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
 		}
@@ -39,7 +49,7 @@ namespace DevExpress.XtraEditors {
 		}
 
 		void Toggle() {
-			if(!Properties.ReadOnly) Checked = !Checked;
+			if(!Properties.ReadOnly && !(Checked && Properties.RadioGroupIndex >= 0)) Checked = !Checked;
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e) {
@@ -55,7 +65,7 @@ namespace DevExpress.XtraEditors {
 
 		protected override void DrawContent(Graphics g, Rectangle bounds) {
 			Rectangle glyph = new Rectangle(bounds.X + 2, bounds.Y + (bounds.Height - GlyphSize) / 2, GlyphSize, GlyphSize);
-			RepositoryItemCheckEdit.DrawCheck(g, glyph, Checked);
+			Properties.DrawCheck(g, glyph, Checked);
 			Rectangle text = new Rectangle(glyph.Right + 4, bounds.Y, Math.Max(0, bounds.Right - glyph.Right - 4), bounds.Height);
 			TextRenderer.DrawText(g, Text, Font, text, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
 		}
@@ -67,10 +77,25 @@ namespace DevExpress.XtraEditors {
 namespace DevExpress.XtraEditors.Repository {
 	public class RepositoryItemCheckEdit : RepositoryItem {
 		string caption = "Check";
+		CheckStyles checkStyle = CheckStyles.Standard;
+		int radioGroupIndex = -1;
 
 		public string Caption {
 			get { return caption; }
 			set { caption = value ?? ""; OnPropertiesChanged(); }
+		}
+
+		[DefaultValue(CheckStyles.Standard)]
+		public CheckStyles CheckStyle {
+			get { return checkStyle; }
+			set { checkStyle = value; OnPropertiesChanged(); }
+		}
+
+		/// <summary>-1, or the radio group the editor belongs to.</summary>
+		[DefaultValue(-1)]
+		public int RadioGroupIndex {
+			get { return radioGroupIndex; }
+			set { radioGroupIndex = value; OnPropertiesChanged(); }
 		}
 
 		public override string GetDisplayText(FormatInfo format, object value) {
@@ -83,8 +108,14 @@ namespace DevExpress.XtraEditors.Repository {
 			DrawCheck(graphics, new Rectangle(bounds.X + (bounds.Width - 13) / 2, bounds.Y + (bounds.Height - 13) / 2, 13, 13), (bool)value);
 		}
 
-		internal static void DrawCheck(Graphics g, Rectangle r, bool check) {
-			ControlPaint.DrawCheckBox(g, r, ButtonState.Flat | (check ? ButtonState.Checked : ButtonState.Normal));
+		internal void DrawCheck(Graphics g, Rectangle r, bool check) {
+			ButtonState state = ButtonState.Flat | (check ? ButtonState.Checked : ButtonState.Normal);
+			if(checkStyle == CheckStyles.Radio) ControlPaint.DrawRadioButton(g, r, state);
+			else ControlPaint.DrawCheckBox(g, r, state);
 		}
 	}
+}
+
+namespace DevExpress.XtraEditors.Controls {
+	public enum CheckStyles { Standard, Radio }
 }
