@@ -167,6 +167,7 @@ namespace DevExpress.XtraEditors.Demos.Tutorial.EditorsStyleController {
 			// pgMain
 			// 
 			pgMain.Dock = System.Windows.Forms.DockStyle.Fill;
+			pgMain.HelpVisible = false;
 			pgMain.Name = "pgMain";
 			pgMain.TabIndex = 2;
 			pgMain.PropertyValueChanged += new System.Windows.Forms.PropertyValueChangedEventHandler(pgMain_PropertyValueChanged);
