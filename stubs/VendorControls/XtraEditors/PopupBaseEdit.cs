@@ -51,9 +51,9 @@ namespace DevExpress.XtraEditors {
 			}
 			content.Visible = true;
 			content.Location = Point.Empty;
-			popupItem.Size = content.Size;
 			closingAccepted = false;
 			OnPopupShowing();
+			popupItem.Size = content.Size;
 			popupHost.Font = Font;
 			popupHost.Show(this, new Point(0, Height));
 			// Focus the first control of the pop-up that takes it, once the pop-up is up: Mono
