@@ -211,11 +211,14 @@ namespace DevExpress.Xpo.Installers {
 		}
 		protected void LogMessage(string message) {
 			try {
-				// Output goes to the install context only when "LogtoConsole" is true; any logging
-				// failure is ignored so logging never breaks setup.
+				// Output goes to the install context only when "LogtoConsole" is true, and always to
+				// the setup log; any logging failure is ignored so logging never breaks setup.
+				string line = string.Format("{0}\t{1}\t{2}", DateTime.Now.ToString("yyyy.MM.dd HH.mm.ss"), this.GetType().Name, message);
 				if(Context != null && Context.IsParameterTrue("LogtoConsole")) {
-					Context.LogMessage(string.Format("{0}\t{1}\t{2}", DateTime.Now.ToString("yyyy.MM.dd HH.mm.ss"), this.GetType().Name, message));
+					Context.LogMessage(line);
 				}
+				GetLogWriter().WriteLine(line);
+				GetLogWriter().Flush();
 			}
 			catch { }
 		}
