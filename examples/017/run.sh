@@ -14,7 +14,7 @@ export MONO_REGISTRY_PATH=$out/registry HOME=$out/home TMPDIR=$out/tmp MONO_IOMA
 if [ "${1:-}" = install ]; then
 	rm -rf "$out"
 	mkdir -p "$out/setup" "$out/tmp" "$out/home"
-	mcs -nologo -r:System.Configuration.Install -out:"$out/installutil.exe" "$here/installutil.cs"
+	mcs -nologo -r:System.Configuration.Install -out:"$out/installutil.exe" "$here/../../stubs/InstallUtil/installutil.cs"
 	# The product's install root key, as the installer's code names it.
 	rootkey=$(strings -el "$dll" | grep -m1 ' Inc\.NET$')
 	keys="var hklm = Microsoft.Win32.Registry.LocalMachine;"
