@@ -76,6 +76,8 @@ namespace DevExpress.XtraGrid.Views.Base {
 			property.SetValue(row, value);
 			IEditableObject editable = row as IEditableObject;
 			if(editable != null) editable.EndEdit();
+			// Mono's currency manager passes a changed row on to its bindings only while it edits the row itself.
+			if(currencyManager != null && currencyManager.Bindings.Count > 0) currencyManager.Refresh();
 			int index = list.IndexOf(row);
 			if(focused && rows.Contains(index)) FocusedRowHandle = rows.IndexOf(index);
 			LayoutChanged();
