@@ -23,11 +23,11 @@ namespace DevExpress.XtraGrid {
 			if(view != null) view.OnBindingContextChanged();
 		}
 
-		/// <summary>The keys go to the view last clicked, before the form's shortcuts; an open in-place editor keeps its own.</summary>
+		/// <summary>The keys the form and the grid's parents leave go to the view last clicked; an open in-place editor keeps its own.</summary>
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
+			if(base.ProcessCmdKey(ref msg, keyData)) return true;
 			GridView view = KeyboardFocusView as GridView;
-			if(view != null && view.ProcessKey(keyData)) return true;
-			return base.ProcessCmdKey(ref msg, keyData);
+			return view != null && view.ProcessKey(keyData);
 		}
 	}
 }
