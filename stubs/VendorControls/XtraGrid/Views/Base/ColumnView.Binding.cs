@@ -3,7 +3,6 @@
 // so the focused row and the position of the editors bound to the same data follow each other;
 // values edited in the grid are written to the data source.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
