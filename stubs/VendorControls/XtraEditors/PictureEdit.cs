@@ -36,6 +36,9 @@ namespace DevExpress.XtraEditors {
 			if(Properties.ReadOnly) return;
 			using(OpenFileDialog dialog = new OpenFileDialog()) {
 				dialog.Filter = "Images|*.bmp;*.gif;*.jpg;*.jpeg;*.png;*.ico|All files|*.*";
+				// Mono's dialog would start in the folder it last used or the Desktop, and stops at an
+				// error box when that folder is gone.
+				dialog.InitialDirectory = System.IO.Directory.GetCurrentDirectory();
 				if(dialog.ShowDialog(this) != DialogResult.OK) return;
 				using(Image file = Image.FromFile(dialog.FileName))
 					Image = new Bitmap(file);
