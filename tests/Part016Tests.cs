@@ -45,7 +45,7 @@ public class Part016Tests : IDisposable {
 		NavBarItemLink link = navBar.Groups.SelectMany(g => g.ItemLinks).Single(l => l.Caption == module);
 		using(Timer timer = new Timer { Interval = 50 }) {
 			// The description dialog a module opens the first time it is shown is closed at once.
-			timer.Tick += delegate { foreach(Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) dialog.Close(); };
+			timer.Tick += delegate { foreach(Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray()) dialog.Close(); };
 			timer.Start();
 			Ui.Call(navBar, "OnLinkClicked", new NavBarLinkEventArgs(link));
 		}

@@ -85,7 +85,7 @@ static class Ui {
 		bool seen = false;
 		timer.Tick += delegate {
 			foreach(Form f in Application.OpenForms) {
-				if(f == owner || !f.Modal) continue;
+				if(f == owner || !f.Modal || !f.Visible) continue;
 				timer.Stop();
 				seen = true;
 				try { inspect(f); }
