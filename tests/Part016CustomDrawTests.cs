@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using AxSHDocVw;
 using DevExpress.ActiveDemos;
@@ -36,7 +35,7 @@ public class Part016CustomDrawTests {
 		return Ui.Field<AdvBandedGridView>(ModulesInfo.CurrentModule, "advBandedGridView");
 	}
 
-	static MainForm NewForm() { return (MainForm)typeof(Part016Tests).GetMethod("NewForm", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null); }
+	static MainForm NewForm() { return Part016Tests.NewForm(); }
 
 	static string PageText(WebBrowserCore browser) { return ((HTMLDocument)Ui.Field<AxWebBrowser>(browser, "webMain").Document).body.innerText; }
 

@@ -12,12 +12,10 @@ using Xunit;
 
 /// <summary>Part 016's modules with in-place editing, row heights, previews, fixed bands, many records and bound editors, shown from the navigation bar.</summary>
 public class Part016ModulesATests {
-	static MainForm NewForm() { return (MainForm)typeof(Part016ModulesBTests).GetMethod("NewForm", Flags).Invoke(null, null); }
+	static MainForm NewForm() { return Part016ModulesBTests.NewForm(); }
 
-	const System.Reflection.BindingFlags Flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
-
-	static ModuleBase Show(MainForm form, string module) {
-		Ui.StartedBeside(typeof(MainForm), () => typeof(Part016Tests).GetMethod("Show", Flags).Invoke(null, new object[] { form, module }));
+	internal static ModuleBase Show(MainForm form, string module) {
+		Ui.StartedBeside(typeof(MainForm), () => { Part016Tests.Show(form, module); return 0; });
 		Ui.Pump();
 		return ModulesInfo.CurrentModule;
 	}

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.ActiveDemos;
 using DevExpress.XtraGrid;
@@ -15,20 +14,14 @@ using Xunit;
 
 /// <summary>Part 016's modules with details, a folder, summaries, blending, views and the game, shown from the navigation bar.</summary>
 public class Part016ModulesBTests {
-	static object Shell(string helper, params object[] args) { return typeof(Part016Tests).GetMethod(helper, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args); }
-
-	static MainForm NewForm() {
-		MainForm form = (MainForm)Shell("NewForm");
+	internal static MainForm NewForm() {
+		MainForm form = Part016Tests.NewForm();
 		form.WindowState = FormWindowState.Normal;
 		form.Size = new Size(1280, 1024);
 		return form;
 	}
 
-	static GridModuleBase Show(MainForm form, string module) {
-		Ui.StartedBeside(typeof(MainForm), () => Shell("Show", form, module));
-		Ui.Pump();
-		return (GridModuleBase)ModulesInfo.CurrentModule;
-	}
+	static GridModuleBase Show(MainForm form, string module) { return (GridModuleBase)Part016ModulesATests.Show(form, module); }
 
 	static GridViewInfo Info(BaseView view) { return Ui.Field<GridViewInfo>(view, "viewInfo"); }
 

@@ -18,7 +18,7 @@ using Xunit;
 
 public class Part016Tests : IDisposable {
 	/// <summary>The shell keeps its modules and listeners in statics: each test starts from none.</summary>
-	static MainForm NewForm() {
+	internal static MainForm NewForm() {
 		object modules = ModulesInfo.Instance;
 		Ui.Field<CollectionBase>(modules, "collection").Clear();
 		foreach(string field in new[] { "currentModule", "CurrentModuleChanged" })
@@ -40,7 +40,7 @@ public class Part016Tests : IDisposable {
 
 	static BarButtonItem Button(MainForm form, string name) { return Ui.Field<BarButtonItem>(form, name); }
 
-	static void Show(MainForm form, string module) {
+	internal static void Show(MainForm form, string module) {
 		NavBarControl navBar = Ui.Field<NavBarControl>(form, "navBar");
 		NavBarItemLink link = navBar.Groups.SelectMany(g => g.ItemLinks).Single(l => l.Caption == module);
 		using(Timer timer = new Timer { Interval = 50 }) {
