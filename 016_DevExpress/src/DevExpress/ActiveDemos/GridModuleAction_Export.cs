@@ -21,6 +21,9 @@ namespace DevExpress.ActiveDemos {
 			using(SaveFileDialog dialog = new SaveFileDialog()) {
 				dialog.Filter = filter;
 				dialog.FileName = Module.Caption;
+				// Mono's dialog would start in the folder it last used or the Desktop, and stops at an
+				// error box when that folder is gone.
+				dialog.InitialDirectory = System.IO.Directory.GetCurrentDirectory();
 				if(dialog.ShowDialog(Module.FindForm()) == DialogResult.OK) Export(dialog.FileName);
 			}
 		}
