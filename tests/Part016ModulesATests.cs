@@ -107,6 +107,7 @@ public class Part016ModulesATests {
 			ModuleBase module = Show(form, "Editors OLEDB Binding\r\nAnd XtraGrid Binding");
 			GridView view = View(module);
 			TextEdit name = Ui.Field<TextEdit>(module, "txtProductName");
+			Assert.Equal("Exotic Liquids", Ui.Field<LookUpEdit>(module, "lkeSupplier").Text);
 			view.FocusedRowHandle = 2;
 			Assert.Equal("Aniseed Syrup", name.EditValue);
 			name.Focus();

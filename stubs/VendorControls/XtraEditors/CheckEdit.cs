@@ -43,11 +43,6 @@ namespace DevExpress.XtraEditors {
 
 		public override string GetDisplayText(object value) { return Properties.Caption; }
 
-		protected internal override void OnPropertiesChanged() {
-			UpdateDisplayText();
-			base.OnPropertiesChanged();
-		}
-
 		void Toggle() {
 			if(!Properties.ReadOnly && !(Checked && Properties.RadioGroupIndex >= 0)) Checked = !Checked;
 		}
