@@ -1,5 +1,6 @@
 // Stand-in for the web browser control: navigates to a local HTML file (or about:blank), shows
-// the page's paragraphs as text with its links, and raises the document's click for a link.
+// the page's paragraphs as text wrapped at its width, with its links, and raises the document's
+// click for a link.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -47,7 +48,6 @@ namespace AxSHDocVw {
 			if(document != null) {
 				foreach(HTMLParagraph paragraph in ((HTMLBody)document.body).Paragraphs) {
 					LinkLabel label = new LinkLabel();
-					label.AutoSize = true;
 					label.Padding = new Padding(0, 0, 4, 0);
 					label.Text = paragraph.Text;
 					if(paragraph.Heading) label.Font = new Font(Font.FontFamily, Font.Size * 1.5f, FontStyle.Bold);
@@ -64,11 +64,12 @@ namespace AxSHDocVw {
 
 		void ArrangePage() {
 			int y = PageMargin + AutoScrollPosition.Y;
-			int width = Math.Max(40, ClientSize.Width - 2 * PageMargin);
+			// Room is kept for the vertical scroll bar: under Mono it lies inside the client area.
+			int width = Math.Max(40, ClientSize.Width - 2 * PageMargin - SystemInformation.VerticalScrollBarWidth);
 			foreach(Control label in Controls) {
-				label.MaximumSize = new Size(width, 0);
+				label.Size = TextRenderer.MeasureText(label.Text, label.Font, new Size(width - label.Padding.Horizontal, 0), TextFormatFlags.WordBreak) + label.Padding.Size;
 				label.Location = new Point(PageMargin + AutoScrollPosition.X, y);
-				y += label.PreferredSize.Height + PageMargin;
+				y += label.Height + PageMargin;
 			}
 		}
 
