@@ -78,7 +78,7 @@ public class Part017Tests : IDisposable {
 		string[] projects = { CSharp, "{F184B08F-C81C-45f6-A57F-5ABD9991F28F}", "{E6FDF86B-F3D1-11D4-8576-0002A516ECE8}", VC };
 		string[] wizards = { "CSharpAddXtraReportWiz", "XtraReport", "VJSharpAddXtraReportWiz", "VCAddXtraReportWiz" };
 		string[] dirs = projects.Select(p => AddProject("7.1", p)).ToArray();
-		string cs70 = AddProject("7.0", CSharp);
+		string cs70 = projects.Select(p => AddProject("7.0", p)).ToArray()[0];
 		string console = machine.Run("Install", Folder("setup"));
 
 		for(int i = 0; i < wizards.Length; i++) {
@@ -102,7 +102,9 @@ public class Part017Tests : IDisposable {
 
 		string logged = "XRWizardInstaller\tWizardConfigFileName=" + dirs[0] + "/Items/CSharpAddXtraReportWiz.vsz";
 		Assert.Contains(logged, console);
-		Assert.Contains(logged, File.ReadAllText(root + "/setup/XpoSetup.log"));
+		string log = File.ReadAllText(root + "/setup/XpoSetup.log");
+		Assert.Contains(logged, log);
+		Assert.DoesNotContain("Exception", log);
 	}
 
 	/// <summary>The key of the product's install root under HKEY_LOCAL_MACHINE, as the installer's code names it.</summary>
