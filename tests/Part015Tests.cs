@@ -78,6 +78,7 @@ public class Part015Tests {
 			"    Friend WithEvents GridControl1 As DevExpress.XtraGrid.GridControl",
 			"    Friend WithEvents TreeList1 As DevExpress.XtraTreeList.TreeList",
 			"    Friend WithEvents RepositoryItemTextEdit1 As DevExpress.XtraEditors.Repository.RepositoryItemTextEdit",
+			"    Friend WithEvents RepositoryItemTextEdit12 As DevExpress.XtraEditors.Repository.RepositoryItemTextEdit",
 			"    Friend WithEvents RepositoryItemCheckEdit1 As DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit",
 			"    Friend WithEvents PersistentRepository1 As DevExpress.XtraEditors.Repository.PersistentRepository",
 			"    <System.Diagnostics.DebuggerStepThrough()> Private Sub InitializeComponent()",
@@ -91,6 +92,7 @@ public class Part015Tests {
 			"        Me.PersistentRepository1.Items.Add(Me.RepositoryItemCheckEdit1)",
 			"        Me.PersistentRepository1.Name = \"PersistentRepository1\"",
 			"        Me.TreeList1.DefaultEdit = Me.RepositoryItemCheckEdit1",
+			"        Me.RepositoryItemTextEdit12.Name = \"RepositoryItemTextEdit12\"",
 			"    End Sub",
 			"End Class"));
 		Output(() => new StandInConverter().Execute(new string[] { Path.Combine(folder, "Sample.vbproj"), "/71" }));
@@ -101,6 +103,7 @@ public class Part015Tests {
 			"    Friend WithEvents GridControl1 As DevExpress.XtraGrid.GridControl",
 			"    Friend WithEvents TreeList1 As DevExpress.XtraTreeList.TreeList",
 			"    'RemovedVariable:     Friend WithEvents RepositoryItemTextEdit1 As DevExpress.XtraEditors.Repository.RepositoryItemTextEdit",
+			"    Friend WithEvents RepositoryItemTextEdit12 As DevExpress.XtraEditors.Repository.RepositoryItemTextEdit",
 			"    Friend WithEvents RepositoryItemCheckEdit1 As DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit",
 			"    Friend WithEvents PersistentRepository1 As DevExpress.XtraEditors.Repository.PersistentRepository",
 			"    <System.Diagnostics.DebuggerStepThrough()> Private Sub InitializeComponent()",
@@ -112,6 +115,7 @@ public class Part015Tests {
 			"        Me.GridControl1.ExternalRepository = Me.PersistentRepository1",
 			"        Me.PersistentRepository1.Items.Add(Me.RepositoryItemCheckEdit1)",
 			"        Me.PersistentRepository1.Name = \"PersistentRepository1\"",
+			"        Me.RepositoryItemTextEdit12.Name = \"RepositoryItemTextEdit12\"",
 			"    End Sub",
 			"End Class"), File.ReadAllText(Path.Combine(folder, "Form1.vb")));
 	}

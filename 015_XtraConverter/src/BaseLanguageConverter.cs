@@ -116,7 +116,7 @@ namespace XtraConverter {
             // index 0 is never examined.
             for(int i = source.Count - 1; i > 0; i--) {
                 string s = source[i].ToString();
-                if(s.IndexOf(varName) == -1)
+                if(IndexOfVarName(s, varName) == -1)
                     continue;
                 // The line is taken apart by RemoveVariableString and then written back, removed
                 // or replaced by ProcessAction.
@@ -131,14 +131,14 @@ namespace XtraConverter {
             // BeginInit or EndInit call on a removed variable would no longer compile.
             if(s.IndexOf("ISupportInitialize") != -1)
                 return ConvertAction.RemoveLine;
-            int index = s.IndexOf(varName);
+            int index = IndexOfVarName(s, varName);
             string end = s.Substring(index + varName.Length);
             // When the name is followed by ',' or '}' it sits inside a list or array initializer,
             // so only the name and its comma are cut out; "{a, this.x, b}" becomes "{a, b}".
             if(end.Length != 0)
                 if(end[0] == ',' || end[0] == '}') {
                     varName += (end[0] == ',' ? "," : "");
-                    s = s.Replace(varName, "");
+                    s = s.Remove(index, varName.Length);
                     return ConvertAction.ReplaceLine;
                 }
             // Any other use of the variable is commented out rather than deleted, with the comment
@@ -604,6 +604,15 @@ namespace XtraConverter {
             // Tabs in the middle are removed as well as at the ends, so prefix checks ignore any
             // tab alignment.
             return line.Trim().Replace("\t", "");
+        }
+
+        protected int IndexOfVarName(string s, string varName) {
+            // A match followed by a letter, digit or '_' is a longer name, such as this.item12 for
+            // this.item1, and is passed over.
+            int i = s.IndexOf(varName);
+            while(i != -1 && i + varName.Length < s.Length && (Char.IsLetterOrDigit(s[i + varName.Length]) || s[i + varName.Length] == '_'))
+                i = s.IndexOf(varName, i + 1);
+            return i;
         }
 
         protected string ExtractVarNameFromAssign(string varName) {
