@@ -175,7 +175,7 @@ public class Part016Tests : IDisposable {
 	}
 
 	[Fact]
-	public void FileItemsExportAndPreviewTheGridAndExitCloses() {
+	public void FileItemsExportPreviewAndPrintTheGridAndExitCloses() {
 		MainForm form = NewForm();
 		Beside(() => {
 			Show(form, "Custom Draw");
@@ -194,6 +194,9 @@ public class Part016Tests : IDisposable {
 			string page = null;
 			Ui.WithModal(() => Button(form, "btnPrintPreview").PerformClick(), preview => page = preview.Controls.OfType<ToolStrip>().Single().Items[2].Text, form);
 			Assert.Equal("Page 1 of 1", page);
+			// This machine has no printer: printing starts and says so.
+			Ui.WithModal(() => Button(form, "btnPrint").PerformClick(), box => page = box.Text, form);
+			Assert.Equal("Print", page);
 		});
 		Button(form, "btnExit").PerformClick();
 		Assert.True(form.IsDisposed);

@@ -529,6 +529,7 @@ namespace XtraGrid2WebDemo {
 			this.btnPrint.Id = 7;
 			this.btnPrint.ImageIndex = 1;
 			this.btnPrint.Name = "btnPrint";
+			this.btnPrint.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnPrint_ItemClick);
 			// 
 			// btnExit
 			// 
@@ -1166,6 +1167,11 @@ namespace XtraGrid2WebDemo {
 			// link on the main bar.
 			if(ModulesInfo.CurrentModule == null || !ModulesInfo.CurrentModule.HasPrinting) return;
 			ModulesInfo.CurrentModule.PrintPreview();
+		}
+
+		private void btnPrint_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if(ModulesInfo.CurrentModule == null || !ModulesInfo.CurrentModule.HasPrinting) return;
+			ModulesInfo.CurrentModule.Print();
 		}
 
 		private void btnProducts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -1,10 +1,11 @@
 // Part of the grid stand-in, for the demo shell of part 016: the grid's About box, the menu
-// manager it is given, a notice when its main view changes, its print preview, and the views'
-// export to HTML, XML, XLS (spreadsheet XML) and text files. Printing and exporting take the
+// manager it is given, a notice when its main view changes, its print preview and printing, and
+// the views' export to HTML, XML, XLS (spreadsheet XML) and text files. Printing and exporting take the
 // main view's visible columns and its rows in display order, as the grid shows their text.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -53,6 +54,21 @@ namespace DevExpress.XtraGrid {
 				preview.ShowDialog(FindForm());
 			}
 			foreach(Bitmap bitmap in pages) bitmap.Dispose();
+		}
+
+		/// <summary>Prints the pages that the preview shows on the default printer; without one, says so.</summary>
+		public void Print() {
+			List<Bitmap> pages = DrawPages(ViewExport.GetTable(MainView));
+			int index = 0;
+			using(PrintDocument document = new PrintDocument()) {
+				document.PrintPage += delegate(object sender, PrintPageEventArgs e) {
+					e.Graphics.DrawImage(pages[index], e.PageBounds);
+					e.HasMorePages = ++index < pages.Count;
+				};
+				try { document.Print(); }
+				catch(InvalidPrinterException error) { MessageBox.Show(FindForm(), error.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+				finally { foreach(Bitmap bitmap in pages) bitmap.Dispose(); }
+			}
 		}
 
 		const int PageMargin = 60;

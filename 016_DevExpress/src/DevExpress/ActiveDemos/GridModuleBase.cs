@@ -52,6 +52,7 @@ namespace DevExpress.ActiveDemos {
 
 		public override bool HasPrinting { get { return true; } }
 		public override void PrintPreview() { gridControl.ShowPrintPreview(); }
+		public override void Print() { gridControl.Print(); }
 		public override bool HasStyleModifier { get { return true; } }
 
 		/// <summary>The grid's named styles: pick one, change it in the property grid.</summary>

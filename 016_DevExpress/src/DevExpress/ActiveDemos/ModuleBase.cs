@@ -65,6 +65,7 @@ namespace DevExpress.ActiveDemos {
 
 		public virtual bool HasPrinting { get { return false; } }
 		public virtual void PrintPreview() { }
+		public virtual void Print() { }
 		public virtual bool HasActiveDemo { get { return false; } }
 		public virtual void RunActiveDemo() { }
 		public virtual bool HasStyleModifier { get { return false; } }
