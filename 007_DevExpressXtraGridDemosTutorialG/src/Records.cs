@@ -77,6 +77,8 @@ namespace DevExpress.XtraGrid.Demos.Tutorial.GridIXtraRowFilter {
     case ExpressionOperators.IsNotNull: 
      return o1 != null;
    }
+   // A null field fits no comparison.
+   if(o1 == null) return false;
    // Converts the constant text to the field's runtime type, using the current culture, so both
    // sides compare as the same type. For example, "100" against a double Payment becomes 100.0.
    object conv = Convert.ChangeType(o2, o1.GetType());
@@ -123,6 +125,9 @@ namespace DevExpress.XtraGrid.Demos.Tutorial.GridIXtraRowFilter {
    }
   }
   int IList.Add(object value) {
+   // While a filter is set the record also goes into the full list, so it stays when the filter
+   // changes.
+   if(filter != "") list.Add(value);
    int r = InnerList.Add(value);
    return r;
   }
