@@ -155,7 +155,7 @@ public class Part011Tests {
 				F<TextBox>(rating, "tbOpinion").Text = "Nice & clear, 100%";
 				send.PerformClick();
 			}, form);
-			Assert.Equal("mailto:demo-feedback@reports.example?subject=XtraReports.Demos.Tests-user rating&body=Rate%20=%203%0D%0A%0D%0ADescription:%0D%0ANice%20%26%20clear,%20100%25", Opened().Last());
+			Assert.Equal("mailto:demo-feedback@reports.example?subject=XtraReports.Demos.Tests-user%20rating&body=Rate%20=%203%0D%0A%0D%0ADescription:%0D%0ANice%20%26%20clear,%20100%25", Opened().Last());
 		}
 	}
 

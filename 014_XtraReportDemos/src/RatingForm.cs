@@ -235,9 +235,12 @@ namespace XtraReportDemos {
 					body = body.Replace("$prc$", "%25");
 					body = body.Replace("\r\n", "%0D%0A");
 					body = body.Replace("&", "%26");
+					body = body.Replace("#", "%23");
+					body = body.Replace("?", "%3F");
 					body = body.Replace(" ", "%20");
 				}
-				string uri = @"mailto:" + Email + "?subject=" + subj + "&body=" + body;
+				// The subject, and a body without an opinion, have only spaces to escape.
+				string uri = @"mailto:" + Email + "?subject=" + subj.Replace(" ", "%20") + "&body=" + body.Replace(" ", "%20");
 				DevExpress.XtraReports.Native.NativeMethods.StartProcess(uri);
 			}
 			finally {
