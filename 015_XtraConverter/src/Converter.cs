@@ -104,8 +104,8 @@ namespace XtraConverter
 			PrintCopyRight();
 
 			// The fallback path is never converted, because an empty argument list returns right
-			// after the usage message.
-			string fileName = args.Length == 0 ? @"C:\CSharp\DevExpress.XtraConverter\Test\DetailCardView.csproj" : args[0];
+			// after the usage message. The file is the first argument that is none of the switches.
+			string fileName = args.Length == 0 ? @"C:\CSharp\DevExpress.XtraConverter\Test\DetailCardView.csproj" : Array.Find(args, arg => arg != "/70" && arg != "/71" && !arg.ToUpper().StartsWith("/C")) ?? args[0];
 			if(args.Length == 0)
 			{
 				WriteLine("Usage: XtraConverter <VS.sln or VS.vbproj or VS.csproj filename>");
