@@ -66,9 +66,8 @@ namespace XtraGrid2WebDemo
         pnlHint.Caption = "With XtraGrid you are free to take complete control of the painting of any element by handling specially designed draw events. Consider the Grid below. How many paint customizations you can find? Did you notice It's headers have gradients, custom sort icons, and a custom filter dropdown, It's Group by area now contains a logo on the right, the Units in Stock field is a Circle (grey = 0, blue < 50, green > 50), the Discontinued field when set causes all other fields to be struck out, and summaries have icons in them. You can have total control over the painting of your grid by handling simple events.";
       }
         protected override bool IsActionSupported(object actionType) {
-            // IndexOf is called on the literal "preview", so any action name that is a substring
-            // of it, including an empty name, is reported as unsupported.
-            if ("preview".IndexOf(actionType.ToString()) >= 0) return false;
+            // Any action whose name holds "preview" is reported as unsupported.
+            if (actionType.ToString().IndexOf("preview") >= 0) return false;
             return true;
         }
         protected override string DescriptionHTMLFileName {
@@ -652,6 +651,8 @@ namespace XtraGrid2WebDemo
 			bounds.Inflate(-2, 0);
 			e.Graphics.DrawString(e.Band.Caption, e.Style.Font, Brushes.White, new RectangleF(bounds.X + 1, bounds.Y + 1, bounds.Width, bounds.Height), e.Style.StrFormat);
 			e.Graphics.DrawString(e.Band.Caption, e.Style.Font, Brushes.Black, bounds, e.Style.StrFormat);
+			brush.Dispose();
+			hotBrush.Dispose();
 			e.Handled = true;
 		}
 
@@ -723,6 +724,8 @@ namespace XtraGrid2WebDemo
 			if(this.SortingGlyphsImageList == null) {
 				e.Info.InnerElements.DrawObjects(e.Info.Cache, Point.Empty);
 			}
+			brush.Dispose();
+			hotBrush.Dispose();
 			e.Handled = true;
 		}
 
@@ -736,6 +739,7 @@ namespace XtraGrid2WebDemo
 		private void advBandedGridView_CustomDrawFooter(object sender, DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs e) {
 			Brush brush = new LinearGradientBrush(e.Bounds,	Color.Cornsilk, Color.DarkKhaki, 90f);
 			e.Graphics.FillRectangle(brush, e.Bounds);
+			brush.Dispose();
 			ControlPaint.DrawBorder3D(e.Graphics, e.Bounds, Border3DStyle.RaisedInner);
 			e.Handled = true;
 		}
@@ -752,6 +756,7 @@ namespace XtraGrid2WebDemo
 				Border3DStyle.RaisedInner : Border3DStyle.SunkenOuter);
 			bounds.Inflate(-1, -1);
 			e.Graphics.FillRectangle(brush, bounds);
+			brush.Dispose();
 			bounds.Inflate(-2, 0);
 			e.Style.DrawString(e.Graphics, e.Info.DisplayText, bounds);
 
@@ -775,6 +780,7 @@ namespace XtraGrid2WebDemo
 			Brush brush = new LinearGradientBrush(e.Bounds,
 				Color.Sienna, Color.Bisque, (LinearGradientMode)angle);
 			e.Graphics.FillRectangle(brush, e.Bounds);
+			brush.Dispose();
 			Image image = groupPanelImage;
 			// The logo's right edge is placed 5 px from the panel's right edge and the logo is
 			// centred vertically. Group panel text is never drawn, because the event is marked
@@ -810,6 +816,8 @@ namespace XtraGrid2WebDemo
 			}
 			ImageList iml = this.imlCustomDrawImages;
 			e.Graphics.FillRectangle(strBrush, strBounds);
+			// Only the gradient is this handler's own; the focused row's brush is a shared one.
+			if(strBrush is LinearGradientBrush) strBrush.Dispose();
 			e.Graphics.FillRectangle(indBrush, indBounds);
 			int x = indBounds.X + (indBounds.Width - iml.ImageSize.Width) / 2;
 			int y = indBounds.Y + (indBounds.Height - iml.ImageSize.Height) / 2;
@@ -831,6 +839,7 @@ namespace XtraGrid2WebDemo
 			Rectangle r = e.Bounds;
 			r.Inflate(-1, -1);
 			e.Graphics.FillRectangle(brush, r);
+			brush.Dispose();
 			ImageList iml = this.imlIndicator;
 			int x, y;
 			// An ImageIndex of -1 means the row has no indicator glyph, so only the background is
@@ -860,6 +869,8 @@ namespace XtraGrid2WebDemo
 			ControlPaint.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner);
 			bounds.Inflate(-1, -1);
 			e.Graphics.FillRectangle(IsFocusedCard ? focusedBrush : brush, bounds);
+			brush.Dispose();
+			focusedBrush.Dispose();
 			bounds.Inflate(-2, 0);
 			e.Style.DrawString(e.Graphics, view.GetCardCaption(e.RowHandle), bounds);
 			e.Handled = true;
@@ -880,13 +891,16 @@ namespace XtraGrid2WebDemo
 			ControlPaint.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner);
 			bounds.Inflate(-1, -1);
 			e.Graphics.FillRectangle(IsFocusedField ? focusedBrush : brush, bounds);
+			brush.Dispose();
+			focusedBrush.Dispose();
 			bounds.Y -= 1;
 			// The focused field swaps to the FocusedCardCaption style so the caption is drawn in
 			// white on the dark gradient.
 			if(IsFocusedField) e.Style = gridControl.Styles["FocusedCardCaption"];
-			e.Graphics.DrawString(e.Column.Caption, new Font(e.Style.Font.Name, e.Style.Font.Size,
-				IsFocusedField ? FontStyle.Bold : FontStyle.Regular), e.Style.ForeBrush, bounds, 
-				e.Style.StrFormat);
+			using(Font font = new Font(e.Style.Font.Name, e.Style.Font.Size,
+				IsFocusedField ? FontStyle.Bold : FontStyle.Regular))
+				e.Graphics.DrawString(e.Column.Caption, font, e.Style.ForeBrush, bounds, 
+					e.Style.StrFormat);
 			e.Handled = true;
 		}
 		private void cardView1_CustomDrawCardFieldValue(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) {
@@ -894,10 +908,12 @@ namespace XtraGrid2WebDemo
 			float angle = 0f;
 			Brush brush = new LinearGradientBrush(e.Bounds, Color.Aquamarine, Color.DarkSeaGreen, (LinearGradientMode)angle);
 			if(e.Column.FieldName == "SubTotal") {
+				brush.Dispose();
 				brush = new LinearGradientBrush(e.Bounds, Color.White, Color.SkyBlue, (LinearGradientMode)angle);
 				e.Style = gridControl.Styles["customSummary"];
 			}
 			e.Graphics.FillRectangle(brush, e.Bounds);
+			brush.Dispose();
 			e.Style.DrawString(e.Graphics, e.DisplayText, e.Bounds);
 			e.Handled = true;
 		}

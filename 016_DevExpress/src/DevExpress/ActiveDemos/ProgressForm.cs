@@ -45,13 +45,13 @@ namespace DevExpress.ActiveDemos
 		}
 		#endregion
 		/// <summary>
-		/// Update repaints immediately, so the bar advances even while the message loop is busy
-		/// with the long work.
+		/// The bar's Update repaints it immediately, so it advances even while the message loop is
+		/// busy with the long work.
 		/// </summary>
 		public void SetProgress(int pos)
 		{
 			progressBarControl1.Position = pos;
-			Update();
+			progressBarControl1.Update();
 		}
 	}
 }
