@@ -110,7 +110,9 @@ namespace DevExpress.XtraEditors.Tutorial.EditorsDateEdit {
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
-            e.Style.DrawString(e.Graphics, e.Date.Day.ToString(), e.Bounds, new Font(e.Style.Font.Name, e.Style.Font.Size, FontStyle.Bold), brush, sf);
+            using(Font font = new Font(e.Style.Font.Name, e.Style.Font.Size, FontStyle.Bold))
+                e.Style.DrawString(e.Graphics, e.Date.Day.ToString(), e.Bounds, font, brush, sf);
+            sf.Dispose();
             // Marking the cell handled stops the calendar's own painting, which would otherwise
             // draw the plain number over this one.
             e.Handled = true;

@@ -234,6 +234,7 @@ namespace DevExpress.XtraGrid.Demos.GridLayouts {
             control.MainView.PaintStyleName = this.CurrentGrid.MainView.PaintStyleName;
             Cursor.Current = current;
             frm.ShowDialog();
+            frm.Dispose();
         }
         private void AssignEditors(GridControl sourceGrid, GridControl grid) {
             // Repository items are added by reference, so both grids share the same editor

@@ -556,6 +556,8 @@ namespace XtraReportDemos {
 			formatHotkey.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
 			formatHotkey.LineAlignment = StringAlignment.Center;
 			gr.DrawString(menuItem.Text, e.Font, brush, rect, formatHotkey);
+			brush.Dispose();
+			formatHotkey.Dispose();
 			// miDeveloperExpress uses image 0, miRate image 3, and every other help item image 1.
 			int index = menuItem.Equals(miDeveloperExpress) ? 0 : (menuItem.Equals(miRate) ? 3 : 1);
 			// Centres the icon vertically. A 22 px row with a 16 px icon puts it 3 px down.
