@@ -441,6 +441,7 @@ namespace ToolBoxCreator
 
 		public virtual void Execute(string[] args)
 		{
+			DTE dte = null;
 			try 
 			{
 				ShowHelp((RemoveAction ? "Removing" : "Registering") + " MS VS .NET " +
@@ -450,7 +451,7 @@ namespace ToolBoxCreator
 				if (type == null)
 					return;
 
-				DTE dte = Activator.CreateInstance(type) as DTE;
+				dte = Activator.CreateInstance(type) as DTE;
 				if (dte == null) 
 				{
 					ShowHelp("*** Error:","Can' create dte instance : VS.NET version - " + vsVersion);
@@ -526,13 +527,16 @@ namespace ToolBoxCreator
 						if (tab.ToolBoxItems.Count == 1) tab.Delete();
 					}
 				}
-				// Quit is reached only if every app finished. An early return or an exception
-				// leaves the DTE instance running.
-				dte.Quit();
 			}
 			catch (Exception)
 			{
 				// do nothing
+			}
+			finally
+			{
+				// Quit also after an early return or an exception, so no DTE instance is left
+				// running.
+				if (dte != null) dte.Quit();
 			}
 		}
 
