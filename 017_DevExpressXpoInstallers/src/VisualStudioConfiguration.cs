@@ -56,8 +56,9 @@ namespace DevExpress.Xpo.Installers {
 		}
 		public bool IsInstalled {
 			get {
-				// The key is opened only to test that it exists; it is never closed.
+				// The key is opened only to test that it exists, and closed again.
 				Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(DTEProgID);
+				if(key != null) key.Close();
 				return key != null;
 			}
 		}

@@ -67,6 +67,7 @@ namespace DevExpress.Xpo.Installers {
 				Microsoft.Win32.RegistryKey projAdvRegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(ProjectRegistryKey);
 				if(projAdvRegKey != null) {
 					object val = projAdvRegKey.GetValue("ItemTemplatesDir");
+					projAdvRegKey.Close();
 					if(val == null) return string.Empty;
 					return (string)val;
 				}
@@ -93,6 +94,7 @@ namespace DevExpress.Xpo.Installers {
 							throw new Exception("No Visual Studio " + currentCfg.VersionString + " installed");
 					}
 				}
+				projAdvRegKey.Close();
 				if(pathToWizardProjects == null || pathToWizardProjects == string.Empty)
 					return string.Empty;
 				// Callers append names directly, so the result always ends with a backslash when

@@ -112,7 +112,8 @@ namespace DevExpress.Xpo.Installers {
 			RegistryKey k = Registry.LocalMachine.OpenSubKey(keyName);
 			if(k == null) return null;
 			// Reads the key's default value; null when the key or a string value is missing.
-			return k.GetValue(string.Empty) as string;
+			using(k)
+				return k.GetValue(string.Empty) as string;
 		}
 		string GetPublicAssembliesFolder(VisualStudioConfiguration cfg) {
 			string keyName = cfg.AssemblyFoldersVersionedRegistryKey + @"\PublicAssemblies";

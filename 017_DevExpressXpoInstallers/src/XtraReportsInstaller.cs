@@ -330,6 +330,7 @@ namespace DevExpress.Xpo.Installers {
 			if(sdkInstallPath == null) {
 				sdkInstallPath = frameworkKey.GetValue("sdkInstallRootv2.0");
 			}
+			frameworkKey.Close();
 			if(sdkInstallPath != null) {
 				// The SDK root is expected to end with a separator. For example, "C:\SDK\" gives
 				// "C:\SDK\BIN\gacutil.exe".
@@ -357,6 +358,7 @@ namespace DevExpress.Xpo.Installers {
 				// Wait for the install to finish, because the finally block in GACResourceFile
 				// deletes the file right after this returns.
 				gacUtilProcess.WaitForExit();
+				gacUtilProcess.Dispose();
 			}
 			catch { }
 		}
@@ -401,6 +403,8 @@ namespace DevExpress.Xpo.Installers {
 			}
 			catch(Exception e) {
 				LogMessage(e.GetType().FullName + ": " + e.ToString());
+				// Rethrown, so the setup engine sees the failure and rolls the install back.
+				throw;
 			}
 			LogExit();
 		}
