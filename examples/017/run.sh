@@ -7,7 +7,7 @@
 # machine, HOME for the current user), the Visual Studio folders, the setup log, temp files.
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
-dll=$(cd "$here/../../017_DevExpressXpoInstallers/bin/Release/net48" && pwd)/Part017.dll
+dll=$(cd "$here/../../DevExpress/Xpo/Installers/bin/Release/net48" && pwd)/Part017.dll
 out=$here/out
 export MONO_REGISTRY_PATH=$out/registry HOME=$out/home TMPDIR=$out/tmp MONO_IOMAP=all
 
