@@ -77,14 +77,14 @@ namespace DevExpress.XtraGrid.Demos.GridLayouts {
             string fileName = FilesHelper.FindingFileName(Application.StartupPath, @"Data\nwind.mdb");
             if(fileName != "") {
                 DataSet ds = new DataSet();
-                string query= "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+fileName;
-                OleDbDataAdapter da = new OleDbDataAdapter("SELECT * FROM Products", query);
+                string connectionString= "Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+fileName;
+                OleDbDataAdapter da = new OleDbDataAdapter("SELECT * FROM Products", connectionString);
 
                 dlg.Caption = "Loading Products...";
                 da.Fill(ds, "Products");
                 CurrentGrid.DataSource = ds.Tables["Products"].DefaultView;
                 dlg.Caption = "Loading Suppliers...";
-                da = new OleDbDataAdapter("SELECT * FROM Suppliers", query);
+                da = new OleDbDataAdapter("SELECT * FROM Suppliers", connectionString);
                 da.Fill(ds, "Suppliers");
                 this.repositoryItemLookUpEdit1.DataSource = ds.Tables["Suppliers"];
             }
