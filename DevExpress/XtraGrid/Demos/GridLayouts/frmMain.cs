@@ -39,7 +39,7 @@ namespace DevExpress.XtraGrid.Demos.GridLayouts {
         /// Holds only the most recent saved layout; each save replaces it, and every restore reads
         /// it again.
         /// </summary>
-        private Stream str;
+        private Stream layoutStream;
         private bool gridView = true;
         
         public frmMain() {
@@ -186,10 +186,10 @@ namespace DevExpress.XtraGrid.Demos.GridLayouts {
         }
 
         private void btnSave_Click(object sender, System.EventArgs e) {
-            str = new MemoryStream();
-            this.MainView.SaveLayoutToStream(str);
+            layoutStream = new MemoryStream();
+            this.MainView.SaveLayoutToStream(layoutStream);
             // Rewound so the first restore reads from the start of what was just written.
-            str.Seek(0, SeekOrigin.Begin);
+            layoutStream.Seek(0, SeekOrigin.Begin);
             // Restore stays disabled until a save exists, because the stream is unset before then.
             this.btnRestoreLayout.Enabled = true;
             // Records the view type at save time, because the restored copy must be built with the
@@ -225,8 +225,8 @@ namespace DevExpress.XtraGrid.Demos.GridLayouts {
             control.DataSource = new DataView(((DataView)this.CurrentGrid.DataSource).Table);
             // Reading the layout advances the stream to its end, so it is rewound afterwards;
             // without this, a second restore from the same save would read nothing.
-            control.MainView.RestoreLayoutFromStream(str);
-            str.Seek(0, SeekOrigin.Begin);
+            control.MainView.RestoreLayoutFromStream(layoutStream);
+            layoutStream.Seek(0, SeekOrigin.Begin);
             if(control.MainView is DevExpress.XtraGrid.Views.Grid.GridView) {
                ((DevExpress.XtraGrid.Views.Grid.GridView)control.MainView).ExpandAllGroups();
             }
