@@ -40,7 +40,7 @@ namespace DevExpress.XtraGrid.Demos.GridLayouts {
         /// it again.
         /// </summary>
         private Stream layoutStream;
-        private bool gridView = true;
+        private bool savedFromGridView = true;
         
         public frmMain() {
             dlg = new DevExpress.Utils.WaitDialogForm("Loading Components...");
@@ -194,7 +194,7 @@ namespace DevExpress.XtraGrid.Demos.GridLayouts {
             this.btnRestoreLayout.Enabled = true;
             // Records the view type at save time, because the restored copy must be built with the
             // same view type that wrote the layout, even if the user has switched views since.
-            gridView = this.MainView is DevExpress.XtraGrid.Views.Grid.GridView;
+            savedFromGridView = this.MainView is DevExpress.XtraGrid.Views.Grid.GridView;
         }
 
         private void btnRestoreLayout_Click(object sender, System.EventArgs e) {
@@ -212,7 +212,7 @@ namespace DevExpress.XtraGrid.Demos.GridLayouts {
             GridControl control = new GridControl();
             control.Dock = DockStyle.Fill;
             frm.Controls.Add(control);
-            if(this.gridView) {
+            if(this.savedFromGridView) {
                 control.MainView = new DevExpress.XtraGrid.Views.Grid.GridView();
             } else {
                 control.MainView = new DevExpress.XtraGrid.Views.Card.CardView();
