@@ -139,12 +139,12 @@ namespace DevExpress.XtraGrid.Demos.GridLayouts {
                     this.MainView.Columns["ProductName"]);
             }
         }
-        private void SumItemFormat(GridSummaryItem i, string s, DevExpress.Data.SummaryItemType type) {
+        private void SumItemFormat(GridSummaryItem item, string format, DevExpress.Data.SummaryItemType type) {
             // A missing summary item is skipped, and a type of None leaves the item's current
             // summary type unchanged.
-            if(i == null) return;
-            if(type != DevExpress.Data.SummaryItemType.None) i.SummaryType = type;
-            i.DisplayFormat = s;
+            if(item == null) return;
+            if(type != DevExpress.Data.SummaryItemType.None) item.SummaryType = type;
+            item.DisplayFormat = format;
         }
         private void GridViewAdjustment() {
             MainView.BeginUpdate();
