@@ -128,8 +128,7 @@ namespace DevExpress.XtraGrid.Demos.Tutorial.GridIXtraRowFilter {
    // While a filter is set the record also goes into the full list, so it stays when the filter
    // changes.
    if(filter != "") list.Add(value);
-   int r = InnerList.Add(value);
-   return r;
+   return InnerList.Add(value);
   }
   bool IList.Contains(object value) {
    return InnerList.Contains(value);
