@@ -245,7 +245,7 @@ namespace ToolBoxCreator
 				if (arg.ToUpper() == "/71") version71 = 71;
 				if (arg.ToUpper() == "/70") version70 = 70;
 			}
-			// Returns 0 when neither or both of /70 and /71 are given (70-70=0, 71-71=0), 70 or 71
+			// Returns 0 when neither /70 nor /71 is given, 1 when both are (|70-71|), 70 or 71
 			// when only one is given. Main treats any value of 1 or less as "run both versions".
 			return Math.Abs(version70 - version71);
 		}
