@@ -591,7 +591,7 @@ namespace ToolBoxCreator
 					// ToolBoxItems.Add gives no clear failure signal, so success is judged by
 					// whether the item count grew.
 					int countBefore = tab.ToolBoxItems.Count;
-					object z = tab.ToolBoxItems.Add("", fileName, 
+					tab.ToolBoxItems.Add("", fileName, 
 						EnvDTE.vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
 
 					item = ShortName(p.ComponentName);
