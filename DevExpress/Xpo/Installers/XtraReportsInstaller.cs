@@ -212,8 +212,8 @@ namespace DevExpress.Xpo.Installers {
 		}
 
 		string GetDXCommonRoot() {
-			string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles);
-			return Path.Combine(appDataPath, "DevExpress\\.NET");
+			string commonFilesPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles);
+			return Path.Combine(commonFilesPath, "DevExpress\\.NET");
 		}
 		
 		/// <summary>
