@@ -243,7 +243,7 @@ namespace DevExpress.Xpo.Installers {
 		}
 		void WriteDelphiAssemblyFolderRegistryEntries(string bdsVersion) {
 
-			string dxInstallPath = GetDXCommonRoot();
+			string dxCommonPath = GetDXCommonRoot();
 
 			RegistryKey bdsAssembliesKey = Registry.CurrentUser.OpenSubKey("Software\\Borland\\BDS\\" + bdsVersion + "\\AssemblyFolders", true);
 			// The parent key must already exist. Only the subkey beneath it is created.
@@ -252,7 +252,7 @@ namespace DevExpress.Xpo.Installers {
 			}
 			RegistryKey dxAssembliesKey = bdsAssembliesKey.CreateSubKey(delphiDXAsmFolderKeyName);
 			// An empty name sets the key's default value, which holds the common assembly folder.
-			dxAssembliesKey.SetValue("", dxInstallPath);
+			dxAssembliesKey.SetValue("", dxCommonPath);
 			dxAssembliesKey.Close();
 			bdsAssembliesKey.Close();
 		}
