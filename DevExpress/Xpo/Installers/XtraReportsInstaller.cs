@@ -376,8 +376,8 @@ namespace DevExpress.Xpo.Installers {
 				string appName = Assembly.GetExecutingAssembly().GetName().Name;
 				// Resource names are the executing assembly name plus ".Redist." plus the file.
 				// For example, "Setup" gives "Setup.Redist.envdte.dll".
-				string delphiFileName = appName + ".Redist." + resourceFileName;
-				XRWizardInstaller.SaveResourceAsFileBin(delphiFileName, tempPath);
+				string resourceName = appName + ".Redist." + resourceFileName;
+				XRWizardInstaller.SaveResourceAsFileBin(resourceName, tempPath);
 				RegisterDllInGAC(tempPath);
 			}
 			finally {
