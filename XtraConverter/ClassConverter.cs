@@ -132,7 +132,7 @@ namespace XtraConverter
 				converter.ActionApplied -= new StepInfoEventHandler(OnConvert_ActionApplied);
 				converter.Process -= new EventHandler(OnConvert_Process);
 			}
-			point.ReplaceText(func.EndPoint, converter.GetText(), 8);
+			point.ReplaceText(func.EndPoint, converter.GetText(), (int)EnvDTE.vsEPReplaceTextOptions.vsEPReplaceTextAutoformat);
 		
 			ReplaceObsoletteVariables();
 			RemoveDeletedVariables();
@@ -170,7 +170,7 @@ namespace XtraConverter
 					// Line breaks are stripped so the whole old declaration fits on one comment
 					// line.
 					string comment = String.Format("{0}RemovedVariable: {1}", CommentStart, startEditPoint.GetLines(startEditPoint.Line, startEditPoint.Line + 1).Replace("\r", "").Replace("\n", "")).Trim();
-					startEditPoint.ReplaceText(endEditPoint, comment, 8);
+					startEditPoint.ReplaceText(endEditPoint, comment, (int)EnvDTE.vsEPReplaceTextOptions.vsEPReplaceTextAutoformat);
 				} 
 				catch
 				{
@@ -193,7 +193,7 @@ namespace XtraConverter
 				// Plain text replacement on the declaration line; it changes the fully qualified
 				// name only where that name is written out in full.
 				def = def.Replace(ObsoletteClasses[index], ObsoletteClassesReplace[index]);
-				startEditPoint.ReplaceText(endEditPoint, def, 8);
+				startEditPoint.ReplaceText(endEditPoint, def, (int)EnvDTE.vsEPReplaceTextOptions.vsEPReplaceTextAutoformat);
 			}
 
 		}
@@ -207,7 +207,7 @@ namespace XtraConverter
 		/// Compares the code model's language GUID; when it matches, the Visual Basic converter and
 		/// a ' comment marker are used.
 		/// </summary>
-		protected virtual bool IsVbLanguage { get { return Model.Language == "{B5E9BD33-6D3E-4B5D-925E-8A43B79820B4}"; } }
+		protected virtual bool IsVbLanguage { get { return Model.Language == EnvDTE.CodeModelLanguageConstants.vsCMLanguageVB; } }
 		public virtual string CommentStart { get { return IsVbLanguage ? "'" : "//"; } }
 
 		public class VariableTypeName 
