@@ -201,9 +201,9 @@ namespace XtraConverter {
 
         #region IsRequired
         protected virtual bool IsRequiredIfViewVariable(CodeVariable var) {
-            string question = Cls.ExtractFullTypeName(var);
-            return (question == "DevExpress.XtraGrid.Views.Grid.GridView") ||
-                (question == "DevExpress.XtraGrid.Views.Card.CardView");
+            string fullTypeName = Cls.ExtractFullTypeName(var);
+            return (fullTypeName == "DevExpress.XtraGrid.Views.Grid.GridView") ||
+                (fullTypeName == "DevExpress.XtraGrid.Views.Card.CardView");
         }
 
         protected virtual bool IsRequiredIfDXVariable(CodeVariable var) {
