@@ -539,15 +539,15 @@ namespace XtraConverter {
             PersistentRepositoryInfo info = PersistentRepositoryInfo.FindInfo(persistentRepositories, var);
             if(info == null) 
                 return ConvertAction.None;
-            string gridRepItemsInit = string.Format( "{0}.{1}.Items.",
+            string editorRepInit = string.Format( "{0}.{1}.Items.",
                 ThisText,
                 Cls.ExtractVarName(var));
-            string editorRepInit = string.Format( "{0}.{1}.RepositoryItems.",
+            string gridRepItemsInit = string.Format( "{0}.{1}.RepositoryItems.",
                 ThisText,
                 info.Container.Name);
-            if(TrimLine(line).IndexOf(gridRepItemsInit) == -1)
+            if(TrimLine(line).IndexOf(editorRepInit) == -1)
                 return ConvertAction.None;
-            line = line.Replace(gridRepItemsInit, editorRepInit);
+            line = line.Replace(editorRepInit, gridRepItemsInit);
             return ConvertAction.ReplaceLine;
         }
         #endregion
