@@ -521,8 +521,9 @@ namespace XtraConverter {
                 ThisText + "." + codeVar.Name, 
                 ".EditorsRepository = ");
 
-            // A repository used anywhere besides its declaration and its one initialization, or
-            // one with non-default access, is kept and linked as ExternalRepository instead.
+            // Unless the repository is named exactly twice in InitializeComponent besides this
+            // assignment (its creation and the filling of its Items) and has the default access,
+            // it is kept and linked as ExternalRepository instead.
             if( count != 2 || (codeVar.Access != DefaultMemberAccess)) {
                 line = line.Replace(beforeText, afterText);
                 return ConvertAction.ReplaceLine;
