@@ -5,7 +5,7 @@ using System.Reflection;
 
 namespace DevExpress.ActiveDemos {
 	/// <summary>
-	/// Summary description for WebBrowser.
+	/// A browser control that webMain fills; WebBrowser adds the page's text, HTML and clicks.
 	/// </summary>
 	public class WebBrowserCore : System.Windows.Forms.UserControl {
 		protected AxSHDocVw.AxWebBrowser webMain;
