@@ -996,23 +996,23 @@ namespace XtraGrid2WebDemo {
 		private void RegisterActions() {
 			// ActiveDemos refers to these buttons by the string keys. A key changed here must also
 			// change wherever it is used.
-			DevExpress.ActiveDemos.Actions.RegisterAction("grouping", new ActionButton((BarButtonItem)btnGridGrouping));
-			DevExpress.ActiveDemos.Actions.RegisterAction("indicator", new ActionButton((BarButtonItem)btnGridShowIndicator));
-			DevExpress.ActiveDemos.Actions.RegisterAction("summaryfooter", new ActionButton((BarButtonItem)btnGridShowSummaryFooter));
-			DevExpress.ActiveDemos.Actions.RegisterAction("headers", new ActionButton((BarButtonItem)btnGridShowHeaders));
-			DevExpress.ActiveDemos.Actions.RegisterAction("bands", new ActionButton((BarButtonItem)btnGridShowBands));
-			DevExpress.ActiveDemos.Actions.RegisterAction("verticallines", new ActionButton((BarButtonItem)btnGridShowVerticalLines));
-			DevExpress.ActiveDemos.Actions.RegisterAction("horizontallines", new ActionButton((BarButtonItem)btnGridShowHorzLines));
-			DevExpress.ActiveDemos.Actions.RegisterAction("autowidth", new ActionButton((BarButtonItem)btnGridColumnAutoWidth));
-			DevExpress.ActiveDemos.Actions.RegisterAction("preview", new ActionButton((BarButtonItem)btnGridAutoPreview));
-			DevExpress.ActiveDemos.Actions.RegisterAction("collapse", new ActionButton((BarButtonItem)btnGridFullCollapse));
-			DevExpress.ActiveDemos.Actions.RegisterAction("expand", new ActionButton((BarButtonItem)btnGridFullExpand));
-			DevExpress.ActiveDemos.Actions.RegisterAction("customization", new ActionButton((BarButtonItem)btnGridColumnCustomization));
+			DevExpress.ActiveDemos.Actions.RegisterAction("grouping", new ActionButton(btnGridGrouping));
+			DevExpress.ActiveDemos.Actions.RegisterAction("indicator", new ActionButton(btnGridShowIndicator));
+			DevExpress.ActiveDemos.Actions.RegisterAction("summaryfooter", new ActionButton(btnGridShowSummaryFooter));
+			DevExpress.ActiveDemos.Actions.RegisterAction("headers", new ActionButton(btnGridShowHeaders));
+			DevExpress.ActiveDemos.Actions.RegisterAction("bands", new ActionButton(btnGridShowBands));
+			DevExpress.ActiveDemos.Actions.RegisterAction("verticallines", new ActionButton(btnGridShowVerticalLines));
+			DevExpress.ActiveDemos.Actions.RegisterAction("horizontallines", new ActionButton(btnGridShowHorzLines));
+			DevExpress.ActiveDemos.Actions.RegisterAction("autowidth", new ActionButton(btnGridColumnAutoWidth));
+			DevExpress.ActiveDemos.Actions.RegisterAction("preview", new ActionButton(btnGridAutoPreview));
+			DevExpress.ActiveDemos.Actions.RegisterAction("collapse", new ActionButton(btnGridFullCollapse));
+			DevExpress.ActiveDemos.Actions.RegisterAction("expand", new ActionButton(btnGridFullExpand));
+			DevExpress.ActiveDemos.Actions.RegisterAction("customization", new ActionButton(btnGridColumnCustomization));
 
-			DevExpress.ActiveDemos.Actions.RegisterAction("exporttohtml", new ActionButton((BarButtonItem)btnHTML));
-			DevExpress.ActiveDemos.Actions.RegisterAction("exporttoxml", new ActionButton((BarButtonItem)btnXML));
-			DevExpress.ActiveDemos.Actions.RegisterAction("exporttoxls", new ActionButton((BarButtonItem)btnXLS));
-			DevExpress.ActiveDemos.Actions.RegisterAction("exporttotxt", new ActionButton((BarButtonItem)btnText));
+			DevExpress.ActiveDemos.Actions.RegisterAction("exporttohtml", new ActionButton(btnHTML));
+			DevExpress.ActiveDemos.Actions.RegisterAction("exporttoxml", new ActionButton(btnXML));
+			DevExpress.ActiveDemos.Actions.RegisterAction("exporttoxls", new ActionButton(btnXLS));
+			DevExpress.ActiveDemos.Actions.RegisterAction("exporttotxt", new ActionButton(btnText));
 
 		}
 
