@@ -665,11 +665,11 @@ namespace XtraGrid2WebDemo
 			if(e.Column.FieldName == "UnitsInStock") {
 				// The unboxing cast throws if Discontinued is DBNull, so every product row must
 				// have a value here.
-				bool isActive = (bool)advBandedGridView.GetRowCellValue(e.RowHandle, colDiscontinued);
-				Brush brush = isActive ? Brushes.Silver : Brushes.LightSkyBlue;
+				bool isDiscontinued = (bool)advBandedGridView.GetRowCellValue(e.RowHandle, colDiscontinued);
+				Brush brush = isDiscontinued ? Brushes.Silver : Brushes.LightSkyBlue;
 				// A discontinued row is always silver whatever its stock. An active row is blue,
 				// or green when stock is above 50, so 50 itself stays blue.
-				if(!isActive &&  Convert.ToInt16(e.CellValue) > 50)
+				if(!isDiscontinued &&  Convert.ToInt16(e.CellValue) > 50)
 					brush = Brushes.LightGreen;
 				e.Graphics.FillEllipse(brush, r);
 				// The text rectangle is narrowed by 12 pixels so right-aligned text keeps off the
