@@ -609,7 +609,7 @@ namespace XtraGrid2WebDemo
 					else {
 						// The filter button info is kept so its Hot and Pressed state can pick the
 						// custom image after the default header has been painted.
-						filterInfo = (ObjectInfoArgs)info.ElementInfo;
+						filterInfo = info.ElementInfo;
 						filterBounds = info.ElementInfo.Bounds;
 						info.ElementInfo.Bounds = Rectangle.Empty;
 					}
