@@ -4,12 +4,12 @@ using DevExpress.ActiveDemos;
 namespace XtraGrid2WebDemo {
 	/// <summary>
 	/// Registers every demonstration page with the demo shell; each call passes a caption, the page
-	/// type and two numbers whose meaning is defined by ModulesInfo.Add.
+	/// type, the navigation group of the page and the index of its image.
 	/// </summary>
 	class RegisterModules {
 		public static void Register() {
-			// The third argument groups pages: this entry uses 0, the grid pages 1, the binding
-			// pages 2 and the last page 3.
+			// The third argument is the navigation group: 0 About Demo, 1 XtraGrid, 2 XtraEditors
+			// and 3 XtraGrid Games.
 			DevExpress.ActiveDemos.ModulesInfo.Add("About demo", typeof(AboutThisDemo), 0, 21);
 			DevExpress.ActiveDemos.ModulesInfo.Add("Master detail", typeof(GridMasterDetail), 1, 22);
 			DevExpress.ActiveDemos.ModulesInfo.Add("100 000 Records", typeof(Grid100000Records), 1, 23);
@@ -28,8 +28,8 @@ namespace XtraGrid2WebDemo {
 			DevExpress.ActiveDemos.ModulesInfo.Add("Editors OLEDB Binding\r\nAnd XtraGrid Binding", typeof(EditorsBindingSimple), 2, 31);
 			DevExpress.ActiveDemos.ModulesInfo.Add("OLEDB Binding\r\n(master-detail)", typeof(EditorsBinding), 2, 32);
 			DevExpress.ActiveDemos.ModulesInfo.Add("Properties", typeof(EditorsProperties), 2, 35);
-			// Fourth values are not in order (34 before 27), so registration order alone sets page
-			// order.
+			// The fourth argument is an image index, so it need not be in order (34 before 27):
+			// within a group, pages keep the order they are registered in.
 			DevExpress.ActiveDemos.ModulesInfo.Add("Developers Block", typeof(GridTetris), 3,43);
 		}	
 	}
