@@ -587,19 +587,19 @@ namespace XtraReportDemos {
 		}
 		private void mi_Select(object sender, System.EventArgs e) {
 			// Status-bar hint for each menu item. Separators and unknown senders clear the text.
-			String str = sender == miFile ? "Contains commands for working with the selected items" :
-				sender == miExit ? "Press to quit the demo-program" :
-				sender == miOptions ? "Contains commands for changing demo options " :
-				sender == miShowDemoDescription ? "Displays the description of the current demo" :
-				sender == miShowOnePreviewWindow ? "Show the report’s previews in the exisiting Preview window if present" :
-				sender == miHelp ? "Contains commands for displaying help" :
-				sender == miRate ? "Send feedback to Developer Express" :
-				sender == miMyDevExpress ? "My DevExpress" :
-				sender == miProducts ? "Launches the web-page with the list of Developer Express products" :
-				sender == miDownloads ? "Launches the web-page with the list of available downloads of Developer Express products" :
-				sender == miForum ? "Launches the web-page with the Developer Express forum" :
-				sender == miDeveloperExpress ? "Launches the official web-site of Developer Express" :
-				sender == miAbout ? "Displays the brief description of the current demo features" : String.Empty;
+			String str = sender == miFile ? SR.TTip_miFile :
+				sender == miExit ? SR.TTip_miExit :
+				sender == miOptions ? SR.TTip_miOptions :
+				sender == miShowDemoDescription ? SR.TTip_miShowDemoDescription :
+				sender == miShowOnePreviewWindow ? SR.TTip_miOptions_ShowPreviews :
+				sender == miHelp ? SR.TTip_miHelp :
+				sender == miRate ? SR.TTip_miRate :
+				sender == miMyDevExpress ? SR.TTip_miMyDevExpress :
+				sender == miProducts ? SR.TTip_miProducts :
+				sender == miDownloads ? SR.TTip_miDownloads :
+				sender == miForum ? SR.TTip_miForum :
+				sender == miDeveloperExpress ? SR.TTip_miDeveloperExpress :
+				sender == miAbout ? SR.TTip_miAbout : String.Empty;
 
 			SetStatusText(str);
 		}
@@ -685,8 +685,8 @@ namespace XtraReportDemos {
 			return false;
 		}
 		private void tbReport_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e) {
-			String str = tbMouseCheck(tbBtnEdit, e.X, e.Y) ? "Edit the report in the End User Designer" :
-						tbMouseCheck(tbBtnPreview, e.X, e.Y) ? "Show the report’s preview" : String.Empty;
+			String str = tbMouseCheck(tbBtnEdit, e.X, e.Y) ? SR.TTip_Edit :
+						tbMouseCheck(tbBtnPreview, e.X, e.Y) ? SR.TTip_Preview : String.Empty;
 
 			SetStatusText(str);
 		}
