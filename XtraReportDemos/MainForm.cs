@@ -587,7 +587,7 @@ namespace XtraReportDemos {
 		}
 		private void mi_Select(object sender, System.EventArgs e) {
 			// Status-bar hint for each menu item. Separators and unknown senders clear the text.
-			String str = sender == miFile ? SR.TTip_miFile :
+			String hint = sender == miFile ? SR.TTip_miFile :
 				sender == miExit ? SR.TTip_miExit :
 				sender == miOptions ? SR.TTip_miOptions :
 				sender == miShowDemoDescription ? SR.TTip_miShowDemoDescription :
@@ -601,7 +601,7 @@ namespace XtraReportDemos {
 				sender == miDeveloperExpress ? SR.TTip_miDeveloperExpress :
 				sender == miAbout ? SR.TTip_miAbout : String.Empty;
 
-			SetStatusText(str);
+			SetStatusText(hint);
 		}
 		private void SetStatusText(string text) {
 			sbMain.Panels[0].Text = text;
@@ -685,10 +685,10 @@ namespace XtraReportDemos {
 			return false;
 		}
 		private void tbReport_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e) {
-			String str = tbMouseCheck(tbBtnEdit, e.X, e.Y) ? SR.TTip_Edit :
+			String hint = tbMouseCheck(tbBtnEdit, e.X, e.Y) ? SR.TTip_Edit :
 						tbMouseCheck(tbBtnPreview, e.X, e.Y) ? SR.TTip_Preview : String.Empty;
 
-			SetStatusText(str);
+			SetStatusText(hint);
 		}
 		private void tbReport_MouseLeave(object sender, System.EventArgs e) {
 			SetStatusText("");
