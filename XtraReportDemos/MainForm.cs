@@ -608,11 +608,11 @@ namespace XtraReportDemos {
 		}
 
 		private string GetReportPath(XtraReport report, string ext) {
-			Assembly curAssembly = Assembly.GetEntryAssembly();
+			Assembly entryAssembly = Assembly.GetEntryAssembly();
 			// The file is named "<entry assembly>.<report type>.<ext>" next to the entry assembly.
 			// For assembly "A", report type "R" and "pdf", that gives A.R.pdf.
-			string baseName = String.Format("{0}.{1}", curAssembly.GetName().Name, report.GetType().Name);
-			string dir = System.IO.Path.GetDirectoryName(curAssembly.Location);
+			string baseName = String.Format("{0}.{1}", entryAssembly.GetName().Name, report.GetType().Name);
+			string dir = System.IO.Path.GetDirectoryName(entryAssembly.Location);
 			return System.IO.Path.Combine(dir, baseName + "." + ext);
 		}
 		/// <summary>
