@@ -666,7 +666,7 @@ namespace XtraReportDemos {
 			if(processCsv != null) NativeMethods.CloseProcess(processCsv);
 			// Uses the current culture's list separator, e.g. "," for en-US, so the CSV matches
 			// local spreadsheet settings.
-			string separator = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator.ToString();
+			string separator = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
 			report.CreateTextDocument(path, separator, true);
 			processCsv = NativeMethods.StartProcess(path);
 		}
