@@ -793,7 +793,7 @@ namespace XtraReportDemos {
 				foreach(MenuItem item in contextMenu.MenuItems)
 					item.Checked = false;
 				((MenuItem)sender).Checked = true;
-				HandleButtonClick(tbBtnExport); ;
+				HandleButtonClick(tbBtnExport);
 			}
 		}
 		private void miShowOnePreviewWindow_Click(object sender, EventArgs e) {
